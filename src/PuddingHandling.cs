@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using Boomlagoon.JSON;
 
 public class LTEvent {
 	public int id;
