@@ -1,8 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-// The game keeps static state, so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 public class SmallPartsTests
 {

@@ -344,20 +344,23 @@ namespace UnityEngine
             foreach (Transform child in go.transform.children) SetInScene(child.gameObject, inScene);
         }
 
-        internal static GameObject Find(string path)
+        internal static GameObject Find(string path) { return Find(path, false); }
+
+        /// <summary>GameObject.Find, or with inactive objects too (for the host's show).</summary>
+        public static GameObject Find(string path, bool inactiveToo)
         {
             string[] parts = path.Split('/');
             foreach (GameObject root in roots.ToArray())
             {
-                GameObject found = Search(root.transform, parts);
+                GameObject found = Search(root.transform, parts, inactiveToo);
                 if (found != null) return found;
             }
             return null;
         }
 
-        static GameObject Search(Transform t, string[] parts)
+        static GameObject Search(Transform t, string[] parts, bool inactiveToo)
         {
-            if (!t.gameObject.self) return null;
+            if (!t.gameObject.self && !inactiveToo) return null;
             Transform up = t;
             for (int i = parts.Length - 1; i >= 0 && up != null && up.name == parts[i]; i--)
             {
@@ -366,7 +369,7 @@ namespace UnityEngine
             }
             foreach (Transform child in t.children)
             {
-                GameObject found = Search(child, parts);
+                GameObject found = Search(child, parts, inactiveToo);
                 if (found != null) return found;
             }
             return null;
