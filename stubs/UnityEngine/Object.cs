@@ -55,12 +55,15 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
 
-        public GameObject(string name)
+        public GameObject(string name) : this(name, true) { }
+
+        // A copy being made by Instantiate is placed in the scene and woken only when it is whole.
+        internal GameObject(string name, bool placed)
         {
             this.name = name;
             transform = new Transform();
             Attach(transform);
-            PlayerLoop.AddRoot(this);
+            if (placed) PlayerLoop.Place(this);
         }
 
         public bool activeSelf { get { return self; } }

@@ -247,6 +247,13 @@ namespace UnityEngine
             go.inScene = true;
         }
 
+        // A new object is in the scene and, outside a scene build, active at once.
+        internal static void Place(GameObject go)
+        {
+            AddRoot(go);
+            Refresh(go);
+        }
+
         static bool Live(GameObject go) { return go.inScene && !go.destroyed && !building && go.activeInHierarchy; }
 
         // Brings the object's enabled state in line with the hierarchy: wakes or puts to sleep.
@@ -421,8 +428,7 @@ namespace UnityEngine
 
         static GameObject Copy(GameObject original, Dictionary<Object, Object> map, List<(Component, Component)> pairs)
         {
-            GameObject copy = new GameObject(original.name);
-            roots.Remove(copy);
+            GameObject copy = new GameObject(original.name, false);
             copy.tag = original.tag;
             copy.self = original.self;
             copy.transform.localPosition = original.transform.localPosition;
@@ -446,11 +452,11 @@ namespace UnityEngine
             return copy;
         }
 
-        // The engine's own components are copied whole; a script keeps its public fields, as Unity
-        // serializes them.
+        // The stand-ins' components are copied whole; a game script keeps its public fields, as
+        // Unity serializes them.
         static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
-            bool engine = from.GetType().Assembly == typeof(Component).Assembly && !(from is MonoBehaviour);
+            bool engine = from.GetType().Assembly == typeof(Component).Assembly;
             for (Type t = from.GetType(); t != typeof(Component) && t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
