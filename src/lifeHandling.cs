@@ -72,8 +72,8 @@ public class lifeHandling : MonoBehaviour
 						CancelInvoke ("startTime_fun");
 						time_lbl.text = "full";
 				} else {
-						// Each call registers another repeating invoke unless one is cancelled
-						// first, so repeated calls below the cap would tick the countdown faster.
+						// The running countdown is cancelled first, so only one ticks each second.
+						CancelInvoke ("startTime_fun");
 						InvokeRepeating ("startTime_fun", 0, 1f);
 				}
 				transform.Find ("count").GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("lifeCount").ToString () + "/5";
