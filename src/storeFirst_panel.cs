@@ -86,7 +86,7 @@ public class storeFirst_panel : MonoBehaviour {
 
 	}
 
-	void start()
+	void Start()
 	{
 		for (int i = 0; i < inAppBuyBtn.Length; i++)
         {
@@ -289,10 +289,10 @@ public class storeFirst_panel : MonoBehaviour {
 			}
 
 				// Buying the first level of machine 7 (FryCount_first) also sets key index 7
-				// (fryMachineUpgradeNo_first) to 1. The row redrawn is child 7 instead of child 6.
+				// (fryMachineUpgradeNo_first) to 1. Both rows, children 6 and 7, are redrawn.
 				if (i == 7 && PlayerPrefs.GetInt (machineitem_key [i-1]) == 1) {
 								PlayerPrefs.SetInt (machineitem_key [i], 1);
-								machine_initialValue (i, i + 1);
+								machine_initialValue (i-1, i + 1);
 				
 						} else {
 							machine_initialValue (i-1, i);
