@@ -159,9 +159,9 @@ public class storeFirst_panel : MonoBehaviour {
 							// 2 shows 400.
 							gg.transform.Find("button/amount").GetComponent<UILabel> ().text =  fooditems_price [i, PlayerPrefs.GetInt (fooditems_key [i]) - 1].ToString ();
 
-							// Counts upgrades the player can currently afford. The value is read
-							// elsewhere through home.totalUpgradabale_items.
-							if(fooditems_price [i, PlayerPrefs.GetInt (fooditems_key [i]) - 1] <= PlayerPrefs.GetInt ("Total_Cash"))
+							// Counts upgrades the player can currently afford, once a row (at its last
+							// pip). The value is read elsewhere through home.totalUpgradabale_items.
+							if(j == PlayerPrefs.GetInt (fooditems_key [i]) && fooditems_price [i, PlayerPrefs.GetInt (fooditems_key [i]) - 1] <= PlayerPrefs.GetInt ("Total_Cash"))
 							{
 								home.totalUpgradabale_items++;
 							}
@@ -218,7 +218,7 @@ public class storeFirst_panel : MonoBehaviour {
 						{
 							gg.transform.Find("button/amount").GetComponent<UILabel> ().text =  machineitems_price [i, PlayerPrefs.GetInt (machineitem_key [i]) - 1].ToString ();
 
-							if(machineitems_price [i, PlayerPrefs.GetInt (machineitem_key [i]) - 1] <= PlayerPrefs.GetInt ("Total_Cash"))
+							if(j == PlayerPrefs.GetInt (machineitem_key [i]) && machineitems_price [i, PlayerPrefs.GetInt (machineitem_key [i]) - 1] <= PlayerPrefs.GetInt ("Total_Cash"))
 							{
 								home.totalUpgradabale_items++;
 							}

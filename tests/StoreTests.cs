@@ -127,6 +127,11 @@ public class StoreTests : GameTest
 		// 600 coins afford the burger (600) and the burger place (450), not the tikki (800) nor
 		// the sausage place (700); locked and full rows are not counted.
 		Assert.Equal(2, home.totalUpgradabale_items);
+
+		// With 800 the tikki and the sausage place, both at level 2, count once each.
+		PlayerPrefs.SetInt("Total_Cash", 800);
+		Do("tap store/close_btn");
+		Assert.Equal(4, home.totalUpgradabale_items);
 	}
 
 	[Fact]
