@@ -454,9 +454,8 @@ public class CustomerHandling : MonoBehaviour {
 	void checkLayer(int layerAdd){
 		GameObject gg = transform.Find ("customer").gameObject;
 
-		// The loop stops one short of childCount, so the last child of "customer" never has its
-		// sorting order shifted.
-		for (int i = 0; i < gg.transform.childCount -1; i++) {
+		// Every child of "customer" that has a sprite has its sorting order shifted.
+		for (int i = 0; i < gg.transform.childCount; i++) {
 			// if it has a spriteRenderer....
 			if (gg.transform.GetChild(i).GetComponent<SpriteRenderer>() != null) {
 				SpriteRenderer csr = gg.transform.GetChild(i).GetComponent<SpriteRenderer>();
