@@ -444,8 +444,8 @@ public class CustomerHandling : MonoBehaviour {
 			}
 		}
 		// With targetType2 equal to 3, leaving with any order item unserved stops everything and
-		// runs the level-over check.
-		if (ct1 != noOfOrders && DataEntry.targetType2 == 3) {
+		// runs the level-over check, unless the level is already stopped.
+		if (ct1 != noOfOrders && DataEntry.targetType2 == 3 && !GameUIHandling.isStopEverything) {
 			GameUIHandling.isStopEverything = true;
 			GameObject.Find ("UI Root").GetComponent<GameUIHandling> ().checkForLevelOver (0);
 		}
