@@ -531,7 +531,7 @@ public class GameUIHandling : MonoBehaviour {
 	/// a lost level has already taken its life.
 	/// </summary>
 	void home_btn(){
-
+		buttonSeleted=0;
 		SoundManager.Static.ButtonSoundPlay();
 		if(paused_panel.activeSelf){
 			if(PlayerPrefs.GetInt("lifeCount")>0){
@@ -655,6 +655,7 @@ public class GameUIHandling : MonoBehaviour {
 	}
 	void gotoHome(){
 		SoundManager.Static.PauseSound=false;
+		Time.timeScale=1;
 		SoundManager.Static.ButtonSoundPlay();
 		Application.LoadLevel("home");
 	}
