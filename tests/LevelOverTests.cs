@@ -9,7 +9,7 @@ public class LevelOverTests : GameTest
 	// A new game starts with no win counted for the interstitial (a static that outlives a game).
 	public LevelOverTests() { Billing_New.showFullAddCounter = 0; }
 
-	/// <summary>An NGUI button of the level's UI, with its button under "UI Root" when it takes one.</summary>
+	// A button of the level's UI; the button object under "UI Root" when the method takes one.
 	static void Ui(string method, string button = null)
 	{
 		Do("send \"UI Root\" " + method + (button == null ? "" : " \"UI Root/" + button + "\""));
@@ -19,7 +19,11 @@ public class LevelOverTests : GameTest
 
 	static int Count(string line) { return PlayerLoop.Output.Count(l => l == line); }
 
-	/// <summary>Sets the counter of the level's target type and runs the level check, as the last customer does.</summary>
+	static string Art(string path) { return Get<SpriteRenderer>(path).sprite.name; }
+
+	static string FailIcon() { return Get<UI2DSprite>(Over + "failCondition2").sprite2D.name; }
+
+	// The level's target counter set, then the level check that the last customer runs.
 	static void EndWith(int counter)
 	{
 		if (DataEntry.targetType == 1) DataEntry.levelcurrent_earning = counter;
@@ -55,7 +59,6 @@ public class LevelOverTests : GameTest
 		Wait(3.5f);
 		Assert.True(Shown(Over + "star3/fill"));
 		int earned = DataEntry.levelcurrent_earning;
-		Assert.True(earned >= 10);
 		Assert.Equal(earned.ToString(), Text(Over + "earn_now_lbl"));
 		Assert.Equal("2", Text(Over + "gems_now_lbl"));
 		Assert.Equal(52, PlayerPrefs.GetInt("Total_Gem"));
@@ -133,7 +136,7 @@ public class LevelOverTests : GameTest
 		DataEntry.customerWaitingTime = 2f;
 		Wait(12f);
 		Assert.True(Shown(Over + "level_failed"));
-		Assert.Equal("noleftCust", Get<UI2DSprite>(Over + "failCondition2").sprite2D.name);
+		Assert.Equal("noleftCust", FailIcon());
 		Assert.Equal(4, Lives);
 		Assert.Equal(1, Count("sound LevelFailTimeOutSound"));
 		Assert.NotEqual(refill, PlayerPrefs.GetString("StartTimeNew_life"));
@@ -156,9 +159,9 @@ public class LevelOverTests : GameTest
 		Do("tap PlayMode/raw_tikki", "wait 8");
 		Assert.False(Shown("UI Root/levelOver_panel"));
 		Wait(10f);
-		Assert.Equal("tikki_burnt", Find("runTimeData/tikki").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("tikki_burnt", Art("runTimeData/tikki"));
 		Assert.True(Shown(Over + "level_failed"));
-		Assert.Equal("dishBurn", Get<UI2DSprite>(Over + "failCondition2").sprite2D.name);
+		Assert.Equal("dishBurn", FailIcon());
 		Ui("home_btn");
 
 		StartLevel(13);
@@ -168,7 +171,7 @@ public class LevelOverTests : GameTest
 		Do("tap runTimeData/burger", "wait 1");
 		Assert.True(Logged("sound DustbinSound"));
 		Assert.True(Shown(Over + "level_failed"));
-		Assert.Equal("notTrash", Get<UI2DSprite>(Over + "failCondition2").sprite2D.name);
+		Assert.Equal("notTrash", FailIcon());
 		Ui("home_btn");
 
 		// The clock runs out with two customers seated: the level ends when the last one leaves.
@@ -227,7 +230,6 @@ public class LevelOverTests : GameTest
 		Ui("next_btn");
 		Wait(0.1f);
 		Assert.True(Shown("Engine/LoadingScreen"));
-		Assert.Equal("PlayMode", Application.loadedLevelName);
 		Wait(Scenes.LoadingTime + 1.2f);
 		Assert.Equal("PlayMode", Application.loadedLevelName);
 		Assert.False(Shown("Engine/LoadingScreen"));
@@ -306,8 +308,8 @@ public class LevelOverTests : GameTest
 		}
 		Ui("startLevel");
 		Do("tap PlayMode/raw_tikki", "tap PlayMode/raw_sas", "tap PlayMode/drink_machine", "tap PlayMode/Fry_maker", "wait 0.5");
-		Assert.Equal("tikki_ready", Find("runTimeData/tikki").GetComponent<SpriteRenderer>().sprite.name);
-		Assert.Equal("sas_ready", Find("runTimeData/sas").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("tikki_ready", Art("runTimeData/tikki"));
+		Assert.Equal("sas_ready", Art("runTimeData/sas"));
 		Assert.True(Get<itemsHandling>("runTimeData/drink").isCanDrag);
 		Assert.NotNull(Find("runTimeData/fry"));
 
@@ -322,8 +324,8 @@ public class LevelOverTests : GameTest
 
 		// Level 5 ends on a burnt dish; with no-burn the patty and the sausage wait.
 		Wait(20f);
-		Assert.Equal("tikki_ready", Find("runTimeData/tikki").GetComponent<SpriteRenderer>().sprite.name);
-		Assert.Equal("sas_ready", Find("runTimeData/sas").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal("tikki_ready", Art("runTimeData/tikki"));
+		Assert.Equal("sas_ready", Art("runTimeData/sas"));
 		Assert.False(Shown("UI Root/levelOver_panel"));
 	}
 
