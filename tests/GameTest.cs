@@ -28,6 +28,12 @@ public abstract class GameTest : IDisposable
 		Assert.True(exception == null, exception);
 	}
 
+	/// <summary>The player closes the game and starts it again: the saved game goes on.</summary>
+	protected void Restart()
+	{
+		Host.Start(save);
+	}
+
 	protected static void Do(params string[] commands)
 	{
 		foreach (string command in commands) Host.Command(command);
