@@ -47,6 +47,7 @@ public class GameUIHandling : MonoBehaviour {
 	//*************methods*************//
 	void Start() {
 		count_temp=1;
+		comboDishCount=0;
 		buttonSeleted=0;
 		isInstantBoosterSelected=isCoinBoosterSelected=isNotBurnBoosterSelected=false;
 		isTimeOver=false;

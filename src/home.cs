@@ -13,6 +13,8 @@ public class home : MonoBehaviour {
 	public static int totalUpgradabale_items;
 
 	void Start () {
+		// The menus' track comes back, and is heard again after a level muted it at its end.
+		SoundManager.Static.OuterBgSoundPlay();
 		if(isFromGamePlay){
 			isFromGamePlay=false;
 			Application.LoadLevel("PlayMode");

@@ -18,20 +18,33 @@ public abstract class GameTest : IDisposable
 	protected GameTest()
 	{
 		PlayerLoop.Print = line => { };
-		Host.Start(save);
+		Start();
 	}
 
 	public void Dispose()
 	{
 		File.Delete(save);
+		NoException();
+	}
+
+	static void NoException()
+	{
 		string exception = PlayerLoop.Output.FirstOrDefault(line => line.Contains("Exception:"));
 		Assert.True(exception == null, exception);
+	}
+
+	// The game's statics start as a new run of the program has them.
+	void Start()
+	{
+		Billing_New.showFullAddCounter = 0;
+		Host.Start(save);
 	}
 
 	/// <summary>The player closes the game and starts it again: the saved game goes on.</summary>
 	protected void Restart()
 	{
-		Host.Start(save);
+		NoException();
+		Start();
 	}
 
 	protected static void Do(params string[] commands)

@@ -6,9 +6,6 @@ public class LevelOverTests : GameTest
 {
 	const string Over = "UI Root/levelOver_panel/prompt_offline/";
 
-	// A new game starts with no win counted for the interstitial (a static that outlives a game).
-	public LevelOverTests() { Billing_New.showFullAddCounter = 0; }
-
 	// A button of the level's UI; the button object under "UI Root" when the method takes one.
 	static void Ui(string method, string button = null)
 	{

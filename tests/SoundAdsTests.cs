@@ -94,6 +94,12 @@ public class SoundAdsTests : GameTest
 		Assert.Equal("00:00", Text("UI Root/hud/time/label"));
 		Assert.Null(Find(TimerTrack));
 		Assert.True(Audio(Background).mute);
+
+		// Home brings the menus' track back, heard again.
+		Do("send \"UI Root\" home_btn");
+		Wait(0.1f);
+		Assert.Equal("OuterBgSound", Audio(Background).clip.name);
+		Assert.True(Audio(Background).isPlaying && !Audio(Background).mute);
 	}
 
 	[Fact]
@@ -134,8 +140,6 @@ public class SoundAdsTests : GameTest
 	[Fact]
 	public void TheBannerShowsOnTheTargetPanelPauseAndLevelOverAndHidesOnResume()
 	{
-		// A new process starts the count at 0; the tests share one.
-		Billing_New.showFullAddCounter = 0;
 		StartLevel(1);
 		Assert.True(Shown("UI Root/target_panel"));
 		Assert.True(BannerUp());
@@ -154,7 +158,6 @@ public class SoundAdsTests : GameTest
 	[Fact]
 	public void AFullScreenAdIsFetchedAfterAWinAndShownOnlyAfterTheNextWin()
 	{
-		Billing_New.showFullAddCounter = 0;
 		StartLevel(1);
 		WinLevelOne();
 		Wait(0.1f);
