@@ -49,6 +49,7 @@ public class GameUIHandling : MonoBehaviour {
 		count_temp=1;
 		buttonSeleted=0;
 		isInstantBoosterSelected=isCoinBoosterSelected=isNotBurnBoosterSelected=false;
+		comboDishCount=0;
 		isTimeOver=false;
 		SoundManager.Static.PauseSound=false;
 		DataEntry.leveltip=0;
