@@ -50,6 +50,7 @@ public class GameUIHandling : MonoBehaviour {
 		comboDishCount=0;
 		buttonSeleted=0;
 		isInstantBoosterSelected=isCoinBoosterSelected=isNotBurnBoosterSelected=false;
+		comboDishCount=0;
 		isTimeOver=false;
 		SoundManager.Static.PauseSound=false;
 		DataEntry.leveltip=0;
