@@ -321,9 +321,10 @@ public class CustomerHandling : MonoBehaviour {
 				ct++;
 			}
 		}
-		// The customer leaves only once the number of children tagged "served" under OrderPrompt
-		// equals noOfOrders, so a partial serve just tops up patience.
-		if (ct == noOfOrders) {
+		// The customer leaves once the number of children tagged "served" under OrderPrompt
+		// equals noOfOrders, so a partial serve just tops up patience. Dishes are tagged when
+		// tapped, so a second dish arriving after that count is met finds the customer going.
+		if (ct == noOfOrders && !isGoing) {
 			DataEntry.serverdCustomer ++;
 			checkAmount ();
 			if(CG.currentCustomer.Contains(this.gameObject)){

@@ -47,7 +47,6 @@ public class GameUIHandling : MonoBehaviour {
 	//*************methods*************//
 	void Start() {
 		count_temp=1;
-		comboDishCount=0;
 		buttonSeleted=0;
 		isInstantBoosterSelected=isCoinBoosterSelected=isNotBurnBoosterSelected=false;
 		comboDishCount=0;

@@ -247,6 +247,20 @@ public class KitchenTests : GameTest
 	}
 
 	[Fact]
+	public void ACustomerServedBothDishesAtOnceLeavesOnceWithOneTip()
+	{
+		Play(3, "BurgerPlaceCount_first", 2, "TikkiPanCount_first", 2);
+		Do("tap PlayMode/burger_bun", "tap PlayMode/burger_bun", "tap PlayMode/raw_tikki", "tap PlayMode/raw_tikki", "tap PlayMode/drink_machine");
+		Wait(6.5f);
+		foreach (GameObject patty in Dishes("tikki")) Tap(patty);
+		Wait(0.5f);
+		foreach (GameObject dish in Dishes("burger+tikki").Concat(Dishes("drink"))) Tap(dish);
+		Wait(3f);
+		Assert.Equal(2, DataEntry.serverdCustomer);
+		Assert.Equal(8, DataEntry.leveltip);
+	}
+
+	[Fact]
 	public void FiveDishesServedInARowPayCombosOf10To25()
 	{
 		Play(30, "SauPanCount_first", 3, "sasPanUpgradeNo_first", 1, "SausagePlaceCount_first", 3, "sausageUpdateNo_first", 1);
