@@ -249,6 +249,7 @@ public static class Scenes
 
 		GameObject play = Go("PlayMode");
 		GameObject camera = Go("Main Camera", play);
+		camera.transform.position = new Vector3(0f, 0f, -10f);
 		camera.tag = "MainCamera";
 		Add<Camera>(camera);
 		Go("runTimeData", play);
@@ -439,7 +440,8 @@ public static class Scenes
 
 	static GameObject Customer(int index)
 	{
-		GameObject customer = Go("customer" + (index + 1));
+		// Off screen to the right, where customers come in from.
+		GameObject customer = Go("customer" + (index + 1), null, 12f, 2.5f);
 		Add<BoxCollider>(customer);
 		GameObject order = Go("Order", customer, 0f, 1.5f);
 		Art(order, "", 25);

@@ -27,7 +27,8 @@ public class KitchenTests : GameTest
 
 	static int Times(string line) { return PlayerLoop.Output.Count(l => l == line); }
 
-	static CustomerHandling Orderer(string dish) { return Find("Order/" + dish).transform.parent.parent.GetComponent<CustomerHandling>(); }
+	// The customer a dish of that name goes to: the first seated, in the order they sat down.
+	static CustomerHandling Orderer(string dish) { return Get<CustomerGenration>("PlayMode/CustomerGeneration").currentCustomer.First(c => c.transform.Find("Order/" + dish) != null).GetComponent<CustomerHandling>(); }
 
 	[Fact]
 	public void PattiesCookOnThePansThenGoOnTheBunOrBurnIntoTheBin()
@@ -73,12 +74,12 @@ public class KitchenTests : GameTest
 		GameObject order = Find("Order/burger+tikki");
 		CustomerHandling customer = Orderer("burger+tikki");
 		Do("tap \"runTimeData/burger+tikki\"");
-		Wait(0.5f);
+		Wait(0.7f);
 		Assert.Equal(0, Count("burger+tikki"));
 		Assert.True(Shown("Order/burger+tikki/tick"));
 		Assert.Equal("served", order.tag);
 		float patience = customer.currentHealth;
-		Assert.InRange(patience, 50f, 70f);
+		Assert.InRange(patience, 50f, 80f);
 		Wait(0.6f);
 		Assert.InRange(customer.currentHealth - patience, 18f, 20f);
 		Assert.Equal("+4", customer.tip_obj.GetComponent<UILabel>().text);
@@ -177,7 +178,7 @@ public class KitchenTests : GameTest
 		Wait(0.4f);
 		Assert.Equal("drinkImg1", Art("runTimeData/drink"));
 		Do("tap runTimeData/drink");
-		Wait(0.6f);
+		Wait(0.8f);
 		Assert.True(Shown("Order/drink/tick"));
 		Assert.Equal(2, Count("drink"));
 		Assert.Equal(1, Dishes("drink").Count(d => d.GetComponent<SpriteRenderer>().sprite.name == "drink"));
@@ -233,7 +234,7 @@ public class KitchenTests : GameTest
 		Wait(6.2f);
 		CustomerHandling customer = Orderer("drink");
 		Do("tap runTimeData/drink");
-		Wait(1.1f);
+		Wait(1.4f);
 		Assert.Equal("+2", customer.tip_obj.GetComponent<UILabel>().text);
 		Assert.True(customer.bill_obj.activeSelf);
 		Assert.Equal(1000, PlayerPrefs.GetInt("Total_Cash"));
@@ -290,7 +291,7 @@ public class KitchenTests : GameTest
 		Do("tap PlayMode/tomato");
 		CustomerHandling burger = Orderer("burger+tikki+tomato"), drinks = Orderer("drink");
 		foreach (GameObject dish in Dishes("burger+tikki+tomato").Concat(Dishes("drink"))) Tap(dish);
-		Wait(1.2f);
+		Wait(1.4f);
 		Assert.Equal(12, burger.bill_obj.GetComponent<onBillClick>().payAmount);
 		Assert.Equal(18, drinks.bill_obj.GetComponent<onBillClick>().payAmount);
 	}
@@ -307,7 +308,7 @@ public class KitchenTests : GameTest
 		Wait(0.1f);
 		CustomerHandling customer = Orderer("burger+tikki");
 		foreach (string dish in dishes.Split(' ')) Tap(Dishes(dish)[0]);
-		Wait(1.2f);
+		Wait(1.4f);
 		Assert.Equal(target, Text("UI Root/hud/current"));
 		Assert.Equal(cash, PlayerPrefs.GetInt("Total_Cash"));
 		Assert.False(customer.bill_obj.activeSelf);
@@ -331,7 +332,7 @@ public class KitchenTests : GameTest
 		Do("tap runTimeData/tikki");
 		Wait(0.1f);
 		Do("tap \"runTimeData/burger+tikki\"");
-		Wait(0.5f);
+		Wait(0.7f);
 		Assert.False(Logged("combocount :2"));
 		Assert.Equal("1", Text("UI Root/comboBar/comboCount"));
 		Assert.True(Shown("UI Root/comboBar"));

@@ -97,7 +97,7 @@ public class SmallPartsTests : GameTest
 		Do("send \"UI Root\" startLevel", "tap PlayMode/burger_bun", "tap PlayMode/raw_tikki", "tap PlayMode/drink_machine");
 		Wait(10f);
 		Do("tap runTimeData/tikki", "tap runTimeData/burger+tikki", "tap runTimeData/drink");
-		Wait(1f);
+		Wait(1.4f);
 		Do("tap PlayMode/seat1/bill_amount");
 		GameObject coin = Find("PlayMode/seat1/anim");
 		Vector3 from = Find("PlayMode/seat1/bill_amount").transform.position, to = Find("UI Root/hud/coin_icon").transform.position;

@@ -46,7 +46,7 @@ public class TutorialTests : GameTest
 		Wait(3f);
 		Assert.True(Shown(Tut + "tut10"));
 		Do("send \"UI Root\" Customer2_tut");
-		Wait(5f);
+		Wait(5.5f);
 		Assert.NotNull(Customer(0).transform.Find("Order/drink"));
 		Assert.True(Shown(Tut + "tut11"));
 		Step(11);
