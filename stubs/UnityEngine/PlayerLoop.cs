@@ -269,20 +269,7 @@ namespace UnityEngine
             foreach (Component c in go.components.ToArray())
             {
                 if (!go.enabledNow) return;
-                if (c is MonoBehaviour mb)
-                {
-                    if (!mb.awoken)
-                    {
-                        mb.awoken = true;
-                        live.Add(mb);
-                        Call(mb, "Awake");
-                    }
-                    if (go.enabledNow) Call(mb, "OnEnable");
-                }
-                else
-                {
-                    c.Enabled();
-                }
+                Wake(c);
             }
             foreach (Transform child in go.transform.children.ToArray())
             {
@@ -317,16 +304,24 @@ namespace UnityEngine
             Refresh(go);
         }
 
+        // A component added to an active object wakes at once.
         internal static void Added(Component c)
         {
-            GameObject go = c.gameObject;
-            if (!go.enabledNow) return;
+            if (c.gameObject.enabledNow) Wake(c);
+        }
+
+        // A script gets Awake once, then OnEnable; an engine component does its own enable work.
+        static void Wake(Component c)
+        {
             if (c is MonoBehaviour mb)
             {
-                mb.awoken = true;
-                live.Add(mb);
-                Call(mb, "Awake");
-                if (go.enabledNow) Call(mb, "OnEnable");
+                if (!mb.awoken)
+                {
+                    mb.awoken = true;
+                    live.Add(mb);
+                    Call(mb, "Awake");
+                }
+                if (c.gameObject.enabledNow) Call(mb, "OnEnable");
             }
             else
             {
