@@ -122,6 +122,8 @@ public static class Host
 		if (renderer != null) text.Append(", order " + renderer.sortingOrder);
 		Animator animator = go.GetComponent<Animator>();
 		if (animator != null && animator.state != "") text.Append(", animator " + animator.state);
+		Animation animation = go.GetComponent<Animation>();
+		if (animation != null && animation.clip != "") text.Append(", animation " + animation.clip);
 		AudioSource audio = go.GetComponent<AudioSource>();
 		if (audio != null) text.Append(", audio " + audio.clip + (audio.isPlaying ? " playing" : " stopped") + " volume " + audio.volume + (audio.mute ? " muted" : ""));
 		BoxCollider collider = go.GetComponent<BoxCollider>();

@@ -52,7 +52,7 @@ namespace UnityEngine
 
     /// <summary>
     /// Play remembers the clip. The default clip's events, set up by the scene, are sent to the
-    /// object at their times (scaled), each time it plays; it plays on each enable.
+    /// object at their times (scaled), each time it plays.
     /// </summary>
     public class Animation : Component
     {
@@ -77,7 +77,11 @@ namespace UnityEngine
             return true;
         }
 
-        internal override void Enabled() { Play(); }
+        // It plays on enable when it has events to send (the loading bar's).
+        internal override void Enabled()
+        {
+            if (events.Count > 0) Play();
+        }
         internal override void Disabled() { playing.Remove(this); }
 
         internal static void Tick(float delta)
