@@ -85,11 +85,5 @@ namespace UnityEngine
         {
             if (values.Remove(key)) Save();
         }
-
-        public static void DeleteAll()
-        {
-            values.Clear();
-            Save();
-        }
     }
 }
