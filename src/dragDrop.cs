@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Sprite that follows the pointer and glides back to where it started once isDropped is set true.
+/// Sprite that follows the pointer and glides back to where it started once it is let go.
 /// </summary>
 public class dragDrop : MonoBehaviour
 {
@@ -48,6 +48,14 @@ public class dragDrop : MonoBehaviour
         if (isCanDrag)
         {
             transform.GetComponent<SpriteRenderer>().sortingOrder = pickUpLayer;
+        }
+    }
+
+    void OnMouseUp()
+    {
+        if (isCanDrag)
+        {
+            isDropped = true;
         }
     }
 

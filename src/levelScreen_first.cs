@@ -24,12 +24,17 @@ public class levelScreen_first : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The button's name is its level number. A locked level does not start. Levels picked here are
-	/// played offline, and DataEntry reads that in its Awake, before GamePlayHandling's Start.
+	/// The button's name is its level number. A locked level does not start, and with no life left
+	/// the life panel opens instead, as a tap on the life icon does. Levels picked here are played
+	/// offline, and DataEntry reads that in its Awake, before GamePlayHandling's Start.
 	/// </summary>
 	void level_btn(GameObject gg){
 		int level=int.Parse(gg.name);
 		if(unlockLevel_first[level-1]){
+			if(PlayerPrefs.GetInt("lifeCount")<=0){
+				GameObject.Find("life").SendMessage("open_lifePanel");
+				return;
+			}
 			selectedLevel=level;
 			GamePlayHandling.isOfflineMode=true;
 			Application.LoadLevel("PlayMode");

@@ -52,6 +52,7 @@ public class refil_cupcake : MonoBehaviour {
 				SoundManager.Static.ButtonSoundPlay();
 				PlayerPrefs.SetInt ("Total_Cash", PlayerPrefs.GetInt ("Total_Cash") - refilAmount);
 				PlayerPrefs.SetInt ("cupcake1_count", PlayerPrefs.GetInt ("cupcake1_count") + 10);
+				GameObject.Find ("readyToServe/cupcake1/count").GetComponent<TextMesh>().text = PlayerPrefs.GetInt("cupcake1_count").ToString();
 				SoundManager.Static.PuddingRefillSoundPlay();
 			}
 			else

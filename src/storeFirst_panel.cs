@@ -77,6 +77,7 @@ public class storeFirst_panel : MonoBehaviour {
 		food_items.SetActive (true);
 		CommonFoodFunction ();
 		total_coin.text = PlayerPrefs.GetInt ("Total_Cash").ToString ();
+		gems_label.text = PlayerPrefs.GetInt ("Total_Gem").ToString ();
         Debug.Log("home.totalUpgradabale_items " + home.totalUpgradabale_items);
 
         // Keys are boosterCount1 to boosterCount3, which are 1-based and match buyBooster_btn.

@@ -48,6 +48,19 @@ public class HomeTests : GameTest
 	}
 
 	[Fact]
+	public void WithNoLifeALevelButtonOpensTheLifePanelInstead()
+	{
+		PlayerPrefs.SetInt("lifeCount", 0);
+		ReachHome();
+		Assert.Equal("0/5", Text("life/count"));
+		Do("send levels level_btn levels/1");
+		Wait(0.1f);
+		Assert.Equal("home", Application.loadedLevelName);
+		Assert.True(Shown("life_panel"));
+		Assert.Equal("Refill life", Text("life_panel/prompt/des"));
+	}
+
+	[Fact]
 	public void LivesCountDownAddALifeAndCanBeBoughtFull()
 	{
 		PlayerPrefs.SetInt("lifeCount", 3);

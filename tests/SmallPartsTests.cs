@@ -66,7 +66,7 @@ public class SmallPartsTests : GameTest
 	}
 
 	[Fact]
-	public void TheShelfOrnamentFollowsThePointerAndGlidesBackOnceDropped()
+	public void TheShelfOrnamentFollowsThePointerAndGlidesBackWhenLetGo()
 	{
 		const string ornament = "PlayMode/readyToServe/cupcake2";
 		PlayerPrefs.SetInt("isCupcake2Bought", 1);
@@ -78,9 +78,8 @@ public class SmallPartsTests : GameTest
 		Assert.Equal(Camera.main.ScreenToWorldPoint(new Vector3(900f, 500.5f, 10f)), Find(ornament).transform.position);
 		Assert.Equal(60, Get<SpriteRenderer>(ornament).sortingOrder);
 
-		// Nothing in the game sets isDropped; set as the script's header says, it glides back at
-		// 15 units a second and takes its own layer again.
-		Get<dragDrop>(ornament).isDropped = true;
+		// Let go at the end of the drag, it glides back at 15 units a second and takes its own
+		// layer again.
 		Vector3 far = Find(ornament).transform.position;
 		Wait(0.1f);
 		Assert.InRange((far - Find(ornament).transform.position).magnitude, 1.49f, 1.51f);

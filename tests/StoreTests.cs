@@ -30,6 +30,7 @@ public class StoreTests : GameTest
 		PlayerPrefs.SetString("newItemString", "#isTomatoBought");
 		OpenStore();
 		Assert.Equal("1600", Text("store/coins"));
+		Assert.Equal("150", Text("store/gems"));
 		Assert.Equal("600", Text("store/food/items/2_tikki/button/amount"));
 
 		Do("send store fooditems_btn store/food/items/2_tikki/button");

@@ -237,6 +237,7 @@ public class TutorialTests : GameTest
 		Do("tap readyToServe/cupcake1/refill_btn_1");
 		Assert.Equal(0, PlayerPrefs.GetInt("Total_Cash"));
 		Assert.Equal(10, PlayerPrefs.GetInt("cupcake1_count"));
+		Assert.Equal("10", Get<TextMesh>("readyToServe/cupcake1/count").text);
 		Assert.True(Logged("sound PuddingRefillSound"));
 		Wait(0.1f);
 		Assert.True(Shown(Cake));
