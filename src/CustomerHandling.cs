@@ -325,6 +325,8 @@ public class CustomerHandling : MonoBehaviour {
 		// equals noOfOrders, so a partial serve just tops up patience. Dishes are tagged when
 		// tapped, so a second dish arriving after that count is met finds the customer going.
 		if (ct == noOfOrders && !isGoing) {
+			// A served customer loses no more patience while walking away.
+			CancelInvoke ("health_bar_fn");
 			DataEntry.serverdCustomer ++;
 			checkAmount ();
 			if(CG.currentCustomer.Contains(this.gameObject)){

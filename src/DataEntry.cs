@@ -31,10 +31,10 @@ public class DataEntry : MonoBehaviour {
         }
 
         SoundManager.Static.InnerBgSoundPlay();
-        // drinkUpdateNo_first is read with the default of 0 here, so a player with no saved drink
-        // level gets index -1 and an exception. The drinkImg array is indexed by upgrade level
-        // minus one, so levels 1 to 3 map to indices 0 to 2.
-        allOrders[4].GetComponent<SpriteRenderer>().sprite = drinkImg[PlayerPrefs.GetInt("drinkUpdateNo_first") - 1];
+        // drinkUpdateNo_first is read with the default of 1 here, as the price table does, so a
+        // player with no saved drink level gets the first sprite. The drinkImg array is indexed by
+        // upgrade level minus one, so levels 1 to 3 map to indices 0 to 2.
+        allOrders[4].GetComponent<SpriteRenderer>().sprite = drinkImg[PlayerPrefs.GetInt("drinkUpdateNo_first", 1) - 1];
 
         Billing_New.bannerhideAds();
     }
@@ -215,19 +215,16 @@ public class DataEntry : MonoBehaviour {
         /* fry machine speed */
         if (PlayerPrefs.GetInt("fryMachineUpgradeNo_first") > 3)
             PlayerPrefs.SetInt("fryMachineUpgradeNo_first", 3);
-        // The fry machine times map the same way, 7, 5 and 3. Fry levels 2 and 3 also set
-        // isDrinkAuto, the same flag the drink machine uses.
+        // The fry machine times map the same way, 7, 5 and 3.
         switch (PlayerPrefs.GetInt("fryMachineUpgradeNo_first"))
         {
             case 1:
                 PlayerPrefs.SetInt("FryMakingTime_first",7);
                 break;
             case 2:
-                PlayerPrefsX.SetBool("isDrinkAuto", true);
                 PlayerPrefs.SetInt("FryMakingTime_first", 5);
                 break;
             case 3:
-                PlayerPrefsX.SetBool("isDrinkAuto", true);
                 PlayerPrefs.SetInt("FryMakingTime_first", 3);
                 break;
         }

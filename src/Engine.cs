@@ -15,7 +15,7 @@ public class Engine:MonoBehaviour {
 										 "Hard level? Pause the game for a chance to go to the store and buy boosts!",
 										 "Stop waiting customers from leaving by handing them a cupcake!",
 										 "Trash dishes you don't need to make space for food that’s about to burn!",
-										 "If you use an Insta-Cook boost, have a Burn-Proofer boost handy! They go together like chocolate &amp; peanut butter!",
+										 "If you use an Insta-Cook boost, have a Burn-Proofer boost handy! They go together like chocolate & peanut butter!",
 										 "Burn-Proofer allows you to leave your food in the pan as long as you need!",
 										 "Combine boosts to power up your gameplay!",
 										 "For timed levels, speed is key! Keep customers moving to get more in the door!"};

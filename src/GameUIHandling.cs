@@ -177,12 +177,13 @@ public class GameUIHandling : MonoBehaviour {
 				comboUp.transform.Find("comboUp3").gameObject.GetComponent<Animation>().Play();
 				comboUp.transform.Find("comboUp3").gameObject.SetActive(true);
 				}
-				// Five is the top of the chain. It stops the drain, hides the bar and zeroes the
-				// count, so the next dish starts a new chain.
+				// Five is the top of the chain. It plays its sound, stops the drain, hides the bar
+				// and zeroes the count, so the next dish starts a new chain.
 				if(comboDishCount==5){
 					coinBoost=25;
 				comboUp.transform.Find("comboUp4").gameObject.GetComponent<Animation>().Play();
 				comboUp.transform.Find("comboUp4").gameObject.SetActive(true);
+					SoundManager.Static.comboSoundPlay(comboDishCount);
 					StopCoroutine("startCombo_anim");
 					val=0;
 					comboDishCount=0;

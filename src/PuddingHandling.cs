@@ -106,6 +106,8 @@ public class PuddingHandling : MonoBehaviour {
 			time_lbl.text = "Collect";
 			transform.Find ("collect").gameObject.SetActive (true);
 		} else {
+			// The running countdown is cancelled first, so only one ticks each second.
+			CancelInvoke ("startTime_fun");
 			InvokeRepeating ("startTime_fun", 0f, 1);
 		}
 

@@ -89,25 +89,25 @@ public class SoundManager : MonoBehaviour {
 	}
 
 	public void rawCLickPlay(){
-		if(PlayerPrefs.GetInt("music_on",1) == 1 && ButtonSound != null){
+		if(PlayerPrefs.GetInt("music_on",1) == 1 && rawClick != null){
 			AudioSource.PlayClipAtPoint (rawClick,Vector3.zero);
 		}
 	}
 
 	public void orderDonePlay(){
-		if(PlayerPrefs.GetInt("music_on",1) == 1 && ButtonSound != null){
+		if(PlayerPrefs.GetInt("music_on",1) == 1 && orderDone != null){
 			AudioSource.PlayClipAtPoint (orderDone,Vector3.zero);
 		}
 	}
 
 	public void addBarPlay(){
-		if(PlayerPrefs.GetInt("music_on",1) == 1 && ButtonSound != null){
+		if(PlayerPrefs.GetInt("music_on",1) == 1 && addBar != null){
 			AudioSource.PlayClipAtPoint (addBar,Vector3.zero);
 		}
 	}
 
 	public void ShowOrderPlay(){
-		if(PlayerPrefs.GetInt("music_on",1) == 1 && ButtonSound != null){
+		if(PlayerPrefs.GetInt("music_on",1) == 1 && showOrder != null){
 			AudioSource.PlayClipAtPoint (showOrder,Vector3.zero);
 		}
 	}
@@ -117,7 +117,7 @@ public class SoundManager : MonoBehaviour {
 	/// needs at least five entries. Any other value plays nothing.
 	/// </summary>
 	public void comboSoundPlay(int no){
-		if((PlayerPrefs.GetInt("music_on",1) == 1) &&  (CustomerOrderPopUpSound != null) && no > 0 && no < 6){
+		if((PlayerPrefs.GetInt("music_on",1) == 1) &&  no > 0 && no < 6 && (comboSound[no-1] != null)){
 			AudioSource.PlayClipAtPoint (comboSound[no-1],Vector3.zero);
 		}
 	}
@@ -391,7 +391,7 @@ public class SoundManager : MonoBehaviour {
 				transform.Find("bgSound").GetComponent<AudioSource>().Play ();
 			}
 		}
-		else if((OuterBgSound != null) && (GetComponent<AudioSource>().clip != OuterBgSound))
+		else if((OuterBgSound != null) && (transform.Find("bgSound").GetComponent<AudioSource>().clip != OuterBgSound))
 		{
 			transform.Find("bgSound").GetComponent<AudioSource>().clip = OuterBgSound;
 			transform.Find("bgSound").GetComponent<AudioSource>().Play ();
@@ -416,7 +416,7 @@ public class SoundManager : MonoBehaviour {
 				transform.Find("bgSound").GetComponent<AudioSource>().Play ();
 			}
 		}
-		else if((InnerBgSound != null) && (GetComponent<AudioSource>().clip != InnerBgSound))
+		else if((InnerBgSound != null) && (transform.Find("bgSound").GetComponent<AudioSource>().clip != InnerBgSound))
 		{
 			transform.Find("bgSound").GetComponent<AudioSource>().clip = InnerBgSound;
 			transform.Find("bgSound").GetComponent<AudioSource>().Play ();
@@ -433,7 +433,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void likeCollectSoundPlay()
 	{
-		if((PlayerPrefs.GetInt("music_on",1) == 1) && (FoodUpgradeSound != null))
+		if((PlayerPrefs.GetInt("music_on",1) == 1) && (likeCollectSound != null))
 		{			
 			AudioSource.PlayClipAtPoint(likeCollectSound,Vector3.zero);
 		}
@@ -441,7 +441,7 @@ public class SoundManager : MonoBehaviour {
 
 	public void DishCollectSoundPlay()
 	{
-		if((PlayerPrefs.GetInt("music_on",1) == 1) && (FoodUpgradeSound != null))
+		if((PlayerPrefs.GetInt("music_on",1) == 1) && (DishCollectSound != null))
 		{			
 			AudioSource.PlayClipAtPoint(DishCollectSound,Vector3.zero);
 		}

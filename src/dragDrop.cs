@@ -28,8 +28,8 @@ public class dragDrop : MonoBehaviour
             {
                 if (transform.position != initial_position)
                 {
-                    // Returns at 15 units per second, scaled by the smoothed frame delta.
-                    transform.position = Vector3.MoveTowards(transform.position, initial_position, Time.smoothDeltaTime * 15f);
+                    // Returns at 15 units per second, scaled by the physics step.
+                    transform.position = Vector3.MoveTowards(transform.position, initial_position, Time.deltaTime * 15f);
                 }
                 else
                 {

@@ -110,8 +110,8 @@ public class itemsHandling : MonoBehaviour
             count = 0;
             transform.Find("fill_anim").gameObject.SetActive(false);
             // drinkUpdateNo_first is 1-based and must lie between 1 and drinkImg.Length. An unset
-            // key gives index -1, which throws.
-            this.GetComponent<SpriteRenderer>().sprite = drinkImg[PlayerPrefs.GetInt("drinkUpdateNo_first") - 1];
+            // key reads as 1.
+            this.GetComponent<SpriteRenderer>().sprite = drinkImg[PlayerPrefs.GetInt("drinkUpdateNo_first", 1) - 1];
             //Tutorial layer
             if (PlayerPrefsX.GetBool("isTuotialActive"))
             {
@@ -188,7 +188,7 @@ public class itemsHandling : MonoBehaviour
                 // Travels to the customer's position, not the order slot, at 15 units per second.
                 if (transform.position != selectedCustomer.transform.position)
                 {
-                    transform.position = Vector3.MoveTowards(transform.position, selectedCustomer.transform.position, Time.smoothDeltaTime * 15f);
+                    transform.position = Vector3.MoveTowards(transform.position, selectedCustomer.transform.position, Time.deltaTime * 15f);
                 }
                 else
                 {

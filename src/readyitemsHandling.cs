@@ -37,7 +37,7 @@ public class readyitemsHandling : MonoBehaviour {
 	void FixedUpdate() {
 		if(isDropped) {
 			if (transform.position != initial_position) {
-				transform.position = Vector3.MoveTowards (transform.position, initial_position, Time.smoothDeltaTime * 15);
+				transform.position = Vector3.MoveTowards (transform.position, initial_position, Time.deltaTime * 15);
 			} else {
 				isDropped = false;
 				transform.position = initial_position;

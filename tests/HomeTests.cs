@@ -214,6 +214,22 @@ public class HomeTests : GameTest
 	}
 
 	[Fact]
+	public void APeriodEndingBelowTheCapRefillsAndTheNextCountsDownOnceASecond()
+	{
+		PlayerPrefsX.SetBool("isTuotialActive", false);
+		PlayerPrefsX.SetBool("isPuddingHomeTutActive", false);
+		PlayerPrefs.SetInt("cupcake1_count_Store", 0);
+		PlayerPrefs.SetInt("PuddingUpgradeNo", 1);
+		PlayerPrefs.SetInt("puddingMaxQuantity", 7);
+		StartedMinutesAgo("StartTimeNew", 4 * 60 - 10 / 60.0);
+		ReachHome();
+		Wait(12f);
+		Assert.Equal(5, PlayerPrefs.GetInt("cupcake1_count_Store"));
+		Wait(61f);
+		Assert.Equal("03:58", Text("pudding/time"));
+	}
+
+	[Fact]
 	public void PuddingUpgradesCostTheirPricesUpToLevelFive()
 	{
 		PlayerPrefsX.SetBool("isTuotialActive", false);

@@ -82,6 +82,10 @@ public class KitchenTests : GameTest
 		Assert.InRange(patience, 50f, 80f);
 		Wait(0.6f);
 		Assert.InRange(customer.currentHealth - patience, 18f, 20f);
+		// Served, the customer loses no more patience on the way out.
+		patience = customer.currentHealth;
+		Wait(0.5f);
+		Assert.Equal(patience, customer.currentHealth);
 		Assert.Equal("+4", customer.tip_obj.GetComponent<UILabel>().text);
 		Assert.True(customer.bill_obj.activeSelf);
 		Assert.Equal("0/10", Text("UI Root/hud/current"));

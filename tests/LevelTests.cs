@@ -163,6 +163,15 @@ public class LevelTests : GameTest
 		Assert.True(PlayerPrefsX.GetBool("isDrinkAuto"));
 		// No fryer upgrade: its time stays as saved.
 		Assert.Equal(10, PlayerPrefs.GetInt("FryMakingTime_first"));
+
+		// A fryer upgrade leaves the drinks to the player.
+		PlayerPrefs.SetInt("drinkMachineUpgradeNo_first", 1);
+		PlayerPrefs.SetInt("fryMachineUpgradeNo_first", 2);
+		PlayerPrefsX.SetBool("isDrinkAuto", false);
+		Restart();
+		StartLevel(1);
+		Assert.Equal(5, PlayerPrefs.GetInt("FryMakingTime_first"));
+		Assert.False(PlayerPrefsX.GetBool("isDrinkAuto"));
 	}
 
 	[Fact]
