@@ -61,7 +61,6 @@ namespace UnityEngine
     {
         public static float timeScale = 1f;
         public static float deltaTime { get { return PlayerLoop.FrameTime * timeScale; } }
-        public static float smoothDeltaTime { get { return deltaTime; } }
     }
 
     public static class Random
