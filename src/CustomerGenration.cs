@@ -86,7 +86,7 @@ public class CustomerGenration : MonoBehaviour
         {
             if (current_customerNo < total_customer && generatedCustomer[custNo - 1] == null)
             {
-                generatedCustomer[custNo - 1] = Instantiate(allCustomers[selectRendom]) as GameObject;
+                generatedCustomer[custNo - 1] = Instantiate(allCustomers[selectRendom]);
                 sendNo = selectRendom;
                 // Prefabs are used in turn from a random start and wrap to 0, e.g. with 3 prefabs
                 // starting at 2 the order is 2, 0, 1.

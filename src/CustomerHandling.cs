@@ -235,7 +235,7 @@ public class CustomerHandling : MonoBehaviour {
         if (PlayerPrefsX.GetBool("isTuotialActive")) {
             noOfOrders = 1;
             if (current_customerNo == 1) {
-                GameObject gg = Instantiate(DE.allOrders[0]) as GameObject;
+                GameObject gg = Instantiate(DE.allOrders[0]);
                 gg.transform.parent = OrderPrompt.transform;
                 gg.transform.localPosition = order_place[1].transform.localPosition;
                 gg.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
@@ -260,7 +260,7 @@ public class CustomerHandling : MonoBehaviour {
 
                 }
             } else if (current_customerNo == 2) {
-                GameObject gg = Instantiate(DE.allOrders[4]) as GameObject;
+                GameObject gg = Instantiate(DE.allOrders[4]);
                 gg.transform.parent = OrderPrompt.transform;
                 gg.transform.localPosition = order_place[1].transform.localPosition;
                 gg.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
@@ -294,7 +294,7 @@ public class CustomerHandling : MonoBehaviour {
                     temp = DE.customerItemsList [0];
                     DE.customerItemsList.RemoveAt (0);
 
-                    GameObject gg = Instantiate (DE.allOrders [temp], Vector3.zero, Quaternion.identity)as GameObject;
+                    GameObject gg = Instantiate (DE.allOrders [temp], Vector3.zero, Quaternion.identity);
                     gg.transform.parent = OrderPrompt.transform;
                     // Item i sits at order_place[i - 1], so order_place needs at least noOfOrders
                     // entries.

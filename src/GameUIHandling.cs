@@ -67,7 +67,7 @@ public class GameUIHandling : MonoBehaviour {
 			// reformats it.
 			currentTime_lbl.text=(DataEntry.level_time/60)+":"+(DataEntry.level_time%60);
 		}else{
-			currentTime_lbl.gameObject.transform.parent.gameObject.SetActive(false);
+			currentTime_lbl.transform.parent.gameObject.SetActive(false);
 		}
 		customer_lbl.text=DataEntry.levelTotal_customer.ToString();
 		blackscreen.SetActive(false);
@@ -127,7 +127,7 @@ public class GameUIHandling : MonoBehaviour {
 			// The target panel waits for the player with the game frozen; startLevel undoes this.
 			Time.timeScale=0;
 			if(GameObject.Find("LoadingScreen")!=null){
-				GameObject.Find("LoadingScreen").gameObject.SetActive(false);
+				GameObject.Find("LoadingScreen").SetActive(false);
 			}
 			// On level 2 the booster tutorial hides go until a booster is chosen. On level 1 the
 			// boosters are hidden altogether.
@@ -165,23 +165,23 @@ public class GameUIHandling : MonoBehaviour {
 				if(comboDishCount==2){
 					coinBoost=10;
 					comboUp.transform.Find("comboUp1").gameObject.SetActive(true);
-				comboUp.transform.Find("comboUp1").gameObject.GetComponent<Animation>().Play();
+				comboUp.transform.Find("comboUp1").GetComponent<Animation>().Play();
 				}
 				if(comboDishCount==3){
 					coinBoost=15;
-				comboUp.transform.Find("comboUp2").gameObject.GetComponent<Animation>().Play();
+				comboUp.transform.Find("comboUp2").GetComponent<Animation>().Play();
 				comboUp.transform.Find("comboUp2").gameObject.SetActive(true);
 				}
 				if(comboDishCount==4){
 					coinBoost=20;
-				comboUp.transform.Find("comboUp3").gameObject.GetComponent<Animation>().Play();
+				comboUp.transform.Find("comboUp3").GetComponent<Animation>().Play();
 				comboUp.transform.Find("comboUp3").gameObject.SetActive(true);
 				}
 				// Five is the top of the chain. It plays its sound, stops the drain, hides the bar
 				// and zeroes the count, so the next dish starts a new chain.
 				if(comboDishCount==5){
 					coinBoost=25;
-				comboUp.transform.Find("comboUp4").gameObject.GetComponent<Animation>().Play();
+				comboUp.transform.Find("comboUp4").GetComponent<Animation>().Play();
 				comboUp.transform.Find("comboUp4").gameObject.SetActive(true);
 					SoundManager.Static.comboSoundPlay(comboDishCount);
 					StopCoroutine("startCombo_anim");
@@ -738,7 +738,7 @@ public class GameUIHandling : MonoBehaviour {
 				SoundManager.Static.NewItemUnlockSoundPlay ();
 				levelOver_panel.transform.Find("prompt_offline/open_item").gameObject.SetActive(true);
 				levelOver_panel.transform.Find("prompt_offline/open_item/"+currentLevel).gameObject.SetActive(true);
-				levelOver_panel.transform.Find("prompt_offline/open_item/bg").gameObject.GetComponent<BoxCollider>().enabled=true;
+				levelOver_panel.transform.Find("prompt_offline/open_item/bg").GetComponent<BoxCollider>().enabled=true;
 			}
 			
 		}
@@ -816,16 +816,16 @@ public class GameUIHandling : MonoBehaviour {
 
 		switch(gg.name){
 		case "target1_img":
-			target_panel.transform.Find("prompt/target2_img").transform.GetChild(0).gameObject.SetActive(false);
-			target_panel.transform.Find("prompt/target3_img").transform.GetChild(0).gameObject.SetActive(false);
+			target_panel.transform.Find("prompt/target2_img").GetChild(0).gameObject.SetActive(false);
+			target_panel.transform.Find("prompt/target3_img").GetChild(0).gameObject.SetActive(false);
 			break;
 		case "target2_img":
-			target_panel.transform.Find("prompt/target1_img").transform.GetChild(0).gameObject.SetActive(false);
-			target_panel.transform.Find("prompt/target3_img").transform.GetChild(0).gameObject.SetActive(false);
+			target_panel.transform.Find("prompt/target1_img").GetChild(0).gameObject.SetActive(false);
+			target_panel.transform.Find("prompt/target3_img").GetChild(0).gameObject.SetActive(false);
 			break;
 		case "target3_img":
-			target_panel.transform.Find("prompt/target1_img").transform.GetChild(0).gameObject.SetActive(false);
-			target_panel.transform.Find("prompt/target2_img").transform.GetChild(0).gameObject.SetActive(false);
+			target_panel.transform.Find("prompt/target1_img").GetChild(0).gameObject.SetActive(false);
+			target_panel.transform.Find("prompt/target2_img").GetChild(0).gameObject.SetActive(false);
 			break;
 		}
 

@@ -36,7 +36,7 @@ public class raw_data : MonoBehaviour {
 			bar=GameObject.Find("ItemTimer").transform.Find("fryMake").gameObject;
 			// The world position is divided by the orthographic size, which maps the station's
 			// "bar" child onto the UI timer's space.
-			bar.transform.position=this.transform.Find("bar").gameObject.transform.position/Camera.main.orthographicSize;
+			bar.transform.position=this.transform.Find("bar").position/Camera.main.orthographicSize;
 			bar.GetComponent<UI2DSprite>().sprite2D=DE.greenBarBase;
 			bar.transform.GetChild(0).GetComponent<UI2DSprite>().sprite2D=DE.greenBar;
 			bar.SetActive(false);
@@ -45,7 +45,7 @@ public class raw_data : MonoBehaviour {
 		{
 			bar=GameObject.Find("ItemTimer").transform.Find("drinkMake").gameObject;
 			
-			bar.transform.position=this.transform.Find("bar").gameObject.transform.position/Camera.main.orthographicSize;
+			bar.transform.position=this.transform.Find("bar").position/Camera.main.orthographicSize;
 			bar.GetComponent<UI2DSprite>().sprite2D=DE.greenBarBase;
 			bar.transform.GetChild(0).GetComponent<UI2DSprite>().sprite2D=DE.greenBar;
 			bar.SetActive(false);
@@ -228,7 +228,7 @@ public class raw_data : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("DrinkMachineCount_first")>=1 && drink1==null)
 		{
-			drink1=Instantiate(drink_p) as GameObject;
+			drink1=Instantiate(drink_p);
 			drink1.transform.position=place1.transform.position;
 			// The drink takes the slot's sorting order so it draws on the slot's layer.
 			drink1.GetComponent<SpriteRenderer>().sortingOrder=place1.GetComponent<SpriteRenderer>().sortingOrder;
@@ -244,7 +244,7 @@ public class raw_data : MonoBehaviour {
 		}
 		if(PlayerPrefs.GetInt("DrinkMachineCount_first")>=2 && drink2==null)
 		{
-			drink2=Instantiate(drink_p) as GameObject;
+			drink2=Instantiate(drink_p);
 			drink2.transform.position=place2.transform.position;
 			drink2.GetComponent<SpriteRenderer>().sortingOrder=place2.GetComponent<SpriteRenderer>().sortingOrder;
 			drink2.transform.localScale=place2.transform.localScale;
@@ -259,7 +259,7 @@ public class raw_data : MonoBehaviour {
 		}
 		if(PlayerPrefs.GetInt("DrinkMachineCount_first")>=3 && drink3==null)
 		{
-			drink3=Instantiate(drink_p) as GameObject;
+			drink3=Instantiate(drink_p);
 			drink3.transform.position=place3.transform.position;
 			drink3.GetComponent<SpriteRenderer>().sortingOrder=place3.GetComponent<SpriteRenderer>().sortingOrder;
 			drink3.transform.localScale=place3.transform.localScale;
@@ -287,9 +287,9 @@ public class raw_data : MonoBehaviour {
 		}
 		if(tikki1==null && placeCount>=1)
 		{
-			tikki1=Instantiate(tikki_p) as GameObject;
+			tikki1=Instantiate(tikki_p);
 			tikki1.transform.position=place1.transform.position;
-			tikki1.transform.localScale=place1.transform.parent.transform.localScale;
+			tikki1.transform.localScale=place1.transform.parent.localScale;
 			tikki1.transform.parent=runTimeData;
 			tikki1.name="tikki";
 			SoundManager.Static.TableItemTapSoundPlay();
@@ -302,9 +302,9 @@ public class raw_data : MonoBehaviour {
 		}
 		else if(tikki1!=null && tikki2==null && placeCount>=2)
 		{
-			tikki2=Instantiate(tikki_p) as GameObject;
+			tikki2=Instantiate(tikki_p);
 			tikki2.transform.position=place2.transform.position;
-			tikki2.transform.localScale=place2.transform.parent.transform.localScale;
+			tikki2.transform.localScale=place2.transform.parent.localScale;
 			tikki2.transform.parent=runTimeData;
 			tikki2.name="tikki";
 			SoundManager.Static.TableItemTapSoundPlay();
@@ -314,9 +314,9 @@ public class raw_data : MonoBehaviour {
 		}
 		else if(placeCount>=3 && tikki1!=null && tikki2!=null && tikki3==null)
 		{
-			tikki3=Instantiate(tikki_p) as GameObject;
+			tikki3=Instantiate(tikki_p);
 			tikki3.transform.position=place3.transform.position;
-			tikki3.transform.localScale=place3.transform.parent.transform.localScale;
+			tikki3.transform.localScale=place3.transform.parent.localScale;
 			tikki3.transform.parent=runTimeData;
 			tikki3.name="tikki";
 			SoundManager.Static.TableItemTapSoundPlay();
@@ -338,9 +338,9 @@ public class raw_data : MonoBehaviour {
 		}
 		if(sas1==null && placeCount>=1)
 		{
-			sas1=Instantiate(sas_p) as GameObject;
+			sas1=Instantiate(sas_p);
 			sas1.transform.position=place1.transform.position;
-			sas1.transform.localScale=place1.transform.parent.transform.localScale;
+			sas1.transform.localScale=place1.transform.parent.localScale;
 			sas1.transform.parent=runTimeData;
 			sas1.name="sas";
 			SoundManager.Static.TableItemTapSoundPlay();
@@ -350,9 +350,9 @@ public class raw_data : MonoBehaviour {
 		}
 		else if(sas1!=null && sas2==null && placeCount>=2)
 		{
-			sas2=Instantiate(sas_p) as GameObject;
+			sas2=Instantiate(sas_p);
 			sas2.transform.position=place2.transform.position;
-			sas2.transform.localScale=place2.transform.parent.transform.localScale;
+			sas2.transform.localScale=place2.transform.parent.localScale;
 			sas2.transform.parent=runTimeData;
 			sas2.name="sas";
 			SoundManager.Static.TableItemTapSoundPlay();
@@ -362,9 +362,9 @@ public class raw_data : MonoBehaviour {
 		}
 		else if(placeCount>=3 && sas1!=null && sas2!=null && sas3==null)
 		{
-			sas3=Instantiate(sas_p) as GameObject;
+			sas3=Instantiate(sas_p);
 			sas3.transform.position=place3.transform.position;
-			sas3.transform.localScale=place3.transform.parent.transform.localScale;
+			sas3.transform.localScale=place3.transform.parent.localScale;
 			sas3.transform.parent=runTimeData;
 			sas3.name="sas";
 			SoundManager.Static.TableItemTapSoundPlay();
@@ -387,7 +387,7 @@ public class raw_data : MonoBehaviour {
 		}
 		if(burger1==null && placeCount>=1)
 		{
-			burger1=Instantiate(requiredPrefab) as GameObject;
+			burger1=Instantiate(requiredPrefab);
 			burger1.transform.position=place1.transform.position;
 			burger1.transform.localScale=place1.transform.localScale;
 			burger1.transform.parent=runTimeData;
@@ -397,7 +397,7 @@ public class raw_data : MonoBehaviour {
 		}
 		else if(burger1!=null && burger2==null && placeCount>=2)
 		{
-			burger2=Instantiate(requiredPrefab) as GameObject;
+			burger2=Instantiate(requiredPrefab);
 			burger2.transform.position=place2.transform.position;
 			burger2.transform.localScale=place2.transform.localScale;
 			burger2.transform.parent=runTimeData;
@@ -407,7 +407,7 @@ public class raw_data : MonoBehaviour {
 		}
 		else if(placeCount>=3 && burger1!=null && burger2!=null && burger3==null)
 		{
-			burger3=Instantiate(requiredPrefab) as GameObject;
+			burger3=Instantiate(requiredPrefab);
 			burger3.transform.position=place3.transform.position;
 			burger3.transform.localScale=place3.transform.localScale;
 			burger3.transform.parent=runTimeData;
@@ -425,7 +425,7 @@ public class raw_data : MonoBehaviour {
 		}
 		if(sausage1==null && placeCount>=1)
 		{
-			sausage1=Instantiate(requiredPrefab) as GameObject;
+			sausage1=Instantiate(requiredPrefab);
 			sausage1.transform.position=place1.transform.position;
 			sausage1.transform.localScale=place1.transform.localScale;
 			sausage1.transform.parent=runTimeData;
@@ -435,7 +435,7 @@ public class raw_data : MonoBehaviour {
 		}
 		else if(sausage1!=null && sausage2==null && placeCount>=2)
 		{
-			sausage2=Instantiate(requiredPrefab) as GameObject;
+			sausage2=Instantiate(requiredPrefab);
 			sausage2.transform.position=place2.transform.position;
 			sausage2.transform.localScale=place2.transform.localScale;
 			sausage2.transform.parent=runTimeData;
@@ -445,7 +445,7 @@ public class raw_data : MonoBehaviour {
 		}
 		else if(placeCount>=3 && sausage1!=null && sausage2!=null && sausage3==null)
 		{
-			sausage3=Instantiate(requiredPrefab) as GameObject;
+			sausage3=Instantiate(requiredPrefab);
 			sausage3.transform.position=place3.transform.position;
 			sausage3.transform.localScale=place3.transform.localScale;
 			sausage3.transform.parent=runTimeData;
@@ -498,7 +498,7 @@ public class raw_data : MonoBehaviour {
 		}
 		if(fry1==null && placeCount>=1)
 		{
-			fry1=Instantiate(requiredPrefab) as GameObject;
+			fry1=Instantiate(requiredPrefab);
 			fry1.transform.position=place1.transform.position;
 			fry1.transform.localScale=place1.transform.localScale;
 			fry1.transform.parent=runTimeData;
@@ -510,7 +510,7 @@ public class raw_data : MonoBehaviour {
 		
 		if(fry2==null && placeCount>=2)
 		{
-			fry2=Instantiate(requiredPrefab) as GameObject;
+			fry2=Instantiate(requiredPrefab);
 			fry2.transform.position=place2.transform.position;
 			fry2.transform.localScale=place2.transform.localScale;
 			fry2.transform.parent=runTimeData;
@@ -521,7 +521,7 @@ public class raw_data : MonoBehaviour {
 		
 		if(fry3==null && placeCount>=3)
 		{
-			fry3=Instantiate(requiredPrefab) as GameObject;
+			fry3=Instantiate(requiredPrefab);
 			fry3.transform.position=place3.transform.position;
 			fry3.transform.localScale=place3.transform.localScale;
 			fry3.transform.parent=runTimeData;

@@ -33,14 +33,14 @@ public class readyToServeHandling : MonoBehaviour {
 	}
 	void creat_cupcake1()
 	{
-		cupcake1=Instantiate(cupcake1_p) as GameObject;
+		cupcake1=Instantiate(cupcake1_p);
 		cupcake1.transform.position=cupcake_place1.transform.position;
 		cupcake1.transform.parent=cupcake_place1.transform;
 		cupcake1.name="cupcake1";
 	}
 	void creat_cupcake2()
 	{
-		cupcake2=Instantiate(cupcake2_p) as GameObject;
+		cupcake2=Instantiate(cupcake2_p);
 		cupcake2.transform.position=cupcake_place2.transform.position;
 		cupcake2.transform.parent=cupcake_place2.transform;
 		cupcake2.name="cupcake2";

@@ -60,7 +60,7 @@ public class refil_cupcake : MonoBehaviour {
 				Debug.Log("not enough coins");
 				// The popup is parented under the dialog panel and rescaled to one so it shows at
 				// UI scale.
-				GameObject buildTextFlyZone = (GameObject)Instantiate(TextFlyZone, new Vector3(0,-1250,0),Quaternion.identity);
+				GameObject buildTextFlyZone = Instantiate(TextFlyZone, new Vector3(0,-1250,0),Quaternion.identity);
 				buildTextFlyZone.transform.parent = Panel_Dialog.transform;
 				buildTextFlyZone.transform.localScale = Vector3.one;
 				buildTextFlyZone.GetComponent<PopupAchievement>().ShowPopup("Not enough coins.",0.5f,0.5f);
@@ -77,7 +77,7 @@ public class refil_cupcake : MonoBehaviour {
 			else
 			{
 				Debug.Log("not enough coins");
-				GameObject buildTextFlyZone = (GameObject)Instantiate(TextFlyZone, new Vector3(0,-1250,0),Quaternion.identity);
+				GameObject buildTextFlyZone = Instantiate(TextFlyZone, new Vector3(0,-1250,0),Quaternion.identity);
 				buildTextFlyZone.transform.parent = Panel_Dialog.transform;
 				buildTextFlyZone.transform.localScale = Vector3.one;
 				buildTextFlyZone.GetComponent<PopupAchievement>().ShowPopup("Not enough coins.",0.5f,0.5f);

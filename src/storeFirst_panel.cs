@@ -332,9 +332,9 @@ public class storeFirst_panel : MonoBehaviour {
 		if (boosterBuyAmount [i - 1] <= PlayerPrefs.GetInt ("Total_Gem")) {
 				PlayerPrefs.SetInt("Total_Gem",PlayerPrefs.GetInt("Total_Gem")-boosterBuyAmount [i - 1]);
 				gems_label.text=PlayerPrefs.GetInt("Total_Gem").ToString();
-			  PlayerPrefs.SetInt ("boosterCount" + (i).ToString (), PlayerPrefs.GetInt ("boosterCount" + (i).ToString ()) + 1);
+			  PlayerPrefs.SetInt ("boosterCount" + i.ToString (), PlayerPrefs.GetInt ("boosterCount" + i.ToString ()) + 1);
 			  // The count label is the "value" sibling under the same parent as the button.
-			  gg.transform.transform.parent.Find ("value").GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("boosterCount" + (i).ToString ()).ToString ();		
+			  gg.transform.parent.Find ("value").GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("boosterCount" + i.ToString ()).ToString ();		
 
 		} else {
 				GameObject gj = Instantiate(TextFlyZone, new Vector3(0, -1250, 0), Quaternion.identity);

@@ -84,7 +84,7 @@ public class tikkiSas_handling : MonoBehaviour {
 		dustbin = GameObject.Find ("Dustbin");
 		bar.SetActive (true);
 		// The grill anchor's world position is divided by the orthographic size to place the bar.
-		bar.transform.position = transform.Find ("bar").gameObject.transform.position /
+		bar.transform.position = transform.Find ("bar").position /
 			Camera.main.orthographicSize;
 		bar.GetComponent<UI2DSprite> ().sprite2D = DE.greenBarBase;
 		bar.transform.GetChild (0).GetComponent<UI2DSprite> ().sprite2D = DE.greenBar;
