@@ -99,10 +99,10 @@ public class CustomerGenration : MonoBehaviour
                 {
                     selectRendom = 0;
                 }
-                int rr = UnityEngine.Random.Range(0, initial_xPos.Length);
+                int xPosNo = UnityEngine.Random.Range(0, initial_xPos.Length);
 
                 // The customer enters at the seat's height, so only x and z change on the way in.
-                generatedCustomer[custNo - 1].GetComponent<CustomerHandling>().initial_pos = new Vector3(initial_xPos[rr], customer_place[custNo - 1].transform.position.y, 0);
+                generatedCustomer[custNo - 1].GetComponent<CustomerHandling>().initial_pos = new Vector3(initial_xPos[xPosNo], customer_place[custNo - 1].transform.position.y, 0);
                 generatedCustomer[custNo - 1].GetComponent<CustomerHandling>().final_pos = customer_place[custNo - 1].transform.position;
                 generatedCustomer[custNo - 1].GetComponent<CustomerHandling>().bill_obj = customer_place[custNo - 1].transform.Find("bill_amount").gameObject;
                 generatedCustomer[custNo - 1].GetComponent<CustomerHandling>().cust_no = custNo;
@@ -115,12 +115,12 @@ public class CustomerGenration : MonoBehaviour
                 generatedCustomer[custNo - 1].SetActive(false);
                 // Delay before showing, e.g. spawnSpeed 3 gives 2 seconds; the tutorial shows
                 // customers at once.
-                float tt = (DataEntry.spawnSpeed / 1.5f);
+                float delay = (DataEntry.spawnSpeed / 1.5f);
                 if (PlayerPrefsX.GetBool("isTuotialActive"))
                 {
-                    tt = 0;
+                    delay = 0;
                 }
-                yield return new WaitForSeconds(tt);
+                yield return new WaitForSeconds(delay);
                 // Time may run out during the wait, so the game state is checked again before
                 // showing.
                 if ((!GameUIHandling.isTimeOver) && (!GameUIHandling.isStopEverything))

@@ -24,7 +24,7 @@ public class CustomerHandling : MonoBehaviour {
 
 	int noOfOrders;
 	int billAmount;
-	int temp;
+	int orderItemNo;
 
     bool callOnlyOnce = true;
 	public GameObject expression;
@@ -131,8 +131,8 @@ public class CustomerHandling : MonoBehaviour {
 	/// restarts itself until StopCoroutine.
 	/// </summary>
 	IEnumerator blinkEye(){
-		int timeB = UnityEngine.Random.Range (1, 8);
-		yield return new WaitForSeconds (timeB);
+		int blinkDelay = UnityEngine.Random.Range (1, 8);
+		yield return new WaitForSeconds (blinkDelay);
 		transform.Find ("customer/eye1").GetComponent<SpriteRenderer> ().sprite = closeEye;
 		transform.Find ("customer/eye2").GetComponent<SpriteRenderer> ().sprite = closeEye;
 		yield return new WaitForSeconds (0.2f);
@@ -235,19 +235,19 @@ public class CustomerHandling : MonoBehaviour {
         if (PlayerPrefsX.GetBool("isTuotialActive")) {
             noOfOrders = 1;
             if (current_customerNo == 1) {
-                GameObject gg = Instantiate(DE.allOrders[0]);
-                gg.transform.parent = OrderPrompt.transform;
-                gg.transform.localPosition = order_place[1].transform.localPosition;
-                gg.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
-                gg.name = gg.name.Replace("(Clone)", string.Empty);
+                GameObject orderItem = Instantiate(DE.allOrders[0]);
+                orderItem.transform.parent = OrderPrompt.transform;
+                orderItem.transform.localPosition = order_place[1].transform.localPosition;
+                orderItem.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
+                orderItem.name = orderItem.name.Replace("(Clone)", string.Empty);
 
                 if (PlayerPrefsX.GetBool("isTuotialActive")) {
                     Invoke("tut1",0.2f);
                     checkLayer(200);
-                    SpriteRenderer sr = gg.GetComponent<SpriteRenderer>();
+                    SpriteRenderer sr = orderItem.GetComponent<SpriteRenderer>();
                     sr.sortingOrder = sr.sortingOrder +200;
 
-                    foreach (Transform child in gg.transform) {
+                    foreach (Transform child in orderItem.transform) {
                         // if it has a spriteRenderer....
                         if (child.GetComponent<SpriteRenderer>() != null) {
                             SpriteRenderer csr = child.GetComponent<SpriteRenderer>();
@@ -260,18 +260,18 @@ public class CustomerHandling : MonoBehaviour {
 
                 }
             } else if (current_customerNo == 2) {
-                GameObject gg = Instantiate(DE.allOrders[4]);
-                gg.transform.parent = OrderPrompt.transform;
-                gg.transform.localPosition = order_place[1].transform.localPosition;
-                gg.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
-                gg.name = gg.name.Replace("(Clone)", string.Empty);
+                GameObject orderItem = Instantiate(DE.allOrders[4]);
+                orderItem.transform.parent = OrderPrompt.transform;
+                orderItem.transform.localPosition = order_place[1].transform.localPosition;
+                orderItem.transform.localScale = new Vector3(0.8f, 0.8f, 1f);
+                orderItem.name = orderItem.name.Replace("(Clone)", string.Empty);
                 if (PlayerPrefsX.GetBool("isTuotialActive")) {
                     Invoke("tut2", 0.2f);
                     checkLayer(200);
-                    SpriteRenderer sr = gg.GetComponent<SpriteRenderer>();
+                    SpriteRenderer sr = orderItem.GetComponent<SpriteRenderer>();
                     sr.sortingOrder = sr.sortingOrder + 200;
 
-                    foreach (Transform child in gg.transform) {
+                    foreach (Transform child in orderItem.transform) {
                         // if it has a spriteRenderer....
                         if (child.GetComponent<SpriteRenderer>() != null) {
                             SpriteRenderer csr = child.GetComponent<SpriteRenderer>();
@@ -291,23 +291,23 @@ public class CustomerHandling : MonoBehaviour {
             }
             for (int i = 1; i <= noOfOrders; i++) {
                 if (DE.customerItemsList.Count > 0) {
-                    temp = DE.customerItemsList [0];
+                    orderItemNo = DE.customerItemsList [0];
                     DE.customerItemsList.RemoveAt (0);
 
-                    GameObject gg = Instantiate (DE.allOrders [temp], Vector3.zero, Quaternion.identity);
-                    gg.transform.parent = OrderPrompt.transform;
+                    GameObject orderItem = Instantiate (DE.allOrders [orderItemNo], Vector3.zero, Quaternion.identity);
+                    orderItem.transform.parent = OrderPrompt.transform;
                     // Item i sits at order_place[i - 1], so order_place needs at least noOfOrders
                     // entries.
-                    gg.transform.localPosition = order_place [i - 1].transform.localPosition;
-                    gg.transform.localScale = new Vector3 (0.8f, 0.8f, 1f);
-                    gg.name = gg.name.Replace ("(Clone)", string.Empty);
+                    orderItem.transform.localPosition = order_place [i - 1].transform.localPosition;
+                    orderItem.transform.localScale = new Vector3 (0.8f, 0.8f, 1f);
+                    orderItem.name = orderItem.name.Replace ("(Clone)", string.Empty);
                 }
             }
         }
 	}
 
 	public void checkServedItem(){
-		int ct = 0;
+		int servedCount = 0;
 		// Serving adds 20 patience, capped at 100; at 90 this gives 100, not 110.
 		if (currentHealth < 100) {
 			currentHealth += 20f;
@@ -318,13 +318,13 @@ public class CustomerHandling : MonoBehaviour {
 
 		for (int i = 0; i < OrderPrompt.transform.childCount; i++) {
 			if(OrderPrompt.transform.GetChild(i).tag == "served"){
-				ct++;
+				servedCount++;
 			}
 		}
 		// The customer leaves once the number of children tagged "served" under OrderPrompt
 		// equals noOfOrders, so a partial serve just tops up patience. Dishes are tagged when
 		// tapped, so a second dish arriving after that count is met finds the customer going.
-		if (ct == noOfOrders && !isGoing) {
+		if (servedCount == noOfOrders && !isGoing) {
 			// A served customer loses no more patience while walking away.
 			CancelInvoke ("health_bar_fn");
 			DataEntry.serverdCustomer ++;
@@ -440,28 +440,28 @@ public class CustomerHandling : MonoBehaviour {
 		checkLayer (-30);
 
 		// complete target check here
-		int ct1 = 0;
+		int servedCount = 0;
 		for (int i = 0; i < OrderPrompt.transform.childCount; i++) {
 			if(OrderPrompt.transform.GetChild(i).tag == "served"){
-				ct1++;
+				servedCount++;
 			}
 		}
 		// With targetType2 equal to 3, leaving with any order item unserved stops everything and
 		// runs the level-over check, unless the level is already stopped.
-		if (ct1 != noOfOrders && DataEntry.targetType2 == 3 && !GameUIHandling.isStopEverything) {
+		if (servedCount != noOfOrders && DataEntry.targetType2 == 3 && !GameUIHandling.isStopEverything) {
 			GameUIHandling.isStopEverything = true;
 			GameObject.Find ("UI Root").GetComponent<GameUIHandling> ().checkForLevelOver (0);
 		}
 	}
 
 	void checkLayer(int layerAdd){
-		GameObject gg = transform.Find ("customer").gameObject;
+		GameObject customer = transform.Find ("customer").gameObject;
 
 		// Every child of "customer" that has a sprite has its sorting order shifted.
-		for (int i = 0; i < gg.transform.childCount; i++) {
+		for (int i = 0; i < customer.transform.childCount; i++) {
 			// if it has a spriteRenderer....
-			if (gg.transform.GetChild(i).GetComponent<SpriteRenderer>() != null) {
-				SpriteRenderer csr = gg.transform.GetChild(i).GetComponent<SpriteRenderer>();
+			if (customer.transform.GetChild(i).GetComponent<SpriteRenderer>() != null) {
+				SpriteRenderer csr = customer.transform.GetChild(i).GetComponent<SpriteRenderer>();
 				csr.sortingOrder = csr.sortingOrder + layerAdd;
 			}
 		}
@@ -505,16 +505,16 @@ public class CustomerHandling : MonoBehaviour {
         }
     }
 
-    public void startFalse(GameObject gg) {
-        StartCoroutine(falseSelected_obj(gg));
+    public void startFalse(GameObject servedItem) {
+        StartCoroutine(falseSelected_obj(servedItem));
     }
 
     /// <summary>
     /// Hides the served item after 0.7 seconds and then counts served items again.
     /// </summary>
-    IEnumerator falseSelected_obj(GameObject gg) {
+    IEnumerator falseSelected_obj(GameObject servedItem) {
         yield return new WaitForSeconds(0.7f);
-        gg.SetActive(false);
+        servedItem.SetActive(false);
         checkServedItem();
     }
 

@@ -30,13 +30,13 @@ public class GameUIHandling : MonoBehaviour {
 	public static bool isNotBurnBoosterSelected=false;
 	public static bool isCoinBoosterSelected=false;
 	public static bool isInstantBoosterSelected=false;
-	static float val=1;
+	static float comboFill=1;
 	int mint;
 	int sec;
 	public  static  int comboDishCount=0;
 	public GameObject comboBar;
 	public GameObject comboUp;
-	int count_temp=1;
+	int notiNo=1;
 
 	string mint_s;
 	string sec_s;
@@ -46,7 +46,7 @@ public class GameUIHandling : MonoBehaviour {
 	bool is_login;
 	//*************methods*************//
 	void Start() {
-		count_temp=1;
+		notiNo=1;
 		buttonSeleted=0;
 		isInstantBoosterSelected=isCoinBoosterSelected=isNotBurnBoosterSelected=false;
 		comboDishCount=0;
@@ -152,7 +152,7 @@ public class GameUIHandling : MonoBehaviour {
 	public void resetComboLabel(){
 		comboBar.transform.Find("comboCount").GetComponent<UILabel>().text=comboDishCount.ToString();
 		if(comboDishCount>=1){
-			val=1.3f;
+			comboFill=1.3f;
 		}
 		for(int i=1;i<=comboDishCount;i++){
 			comboBar.transform.Find(i.ToString()).gameObject.SetActive(true);
@@ -185,7 +185,7 @@ public class GameUIHandling : MonoBehaviour {
 				comboUp.transform.Find("comboUp4").gameObject.SetActive(true);
 					SoundManager.Static.comboSoundPlay(comboDishCount);
 					StopCoroutine("startCombo_anim");
-					val=0;
+					comboFill=0;
 					comboDishCount=0;
 					comboBar.SetActive(false);
 				}
@@ -222,11 +222,11 @@ public class GameUIHandling : MonoBehaviour {
 	/// </summary>
 	IEnumerator startCombo_anim(){
 		yield return new WaitForSeconds(0.2f);
-		val=1;
-		while(val>0){
+		comboFill=1;
+		while(comboFill>0){
 			yield return null;
-			val-=(Time.deltaTime*0.5f);
-			comboBar.transform.Find("icon").GetComponent<UI2DSprite>().fillAmount=val;
+			comboFill-=(Time.deltaTime*0.5f);
+			comboBar.transform.Find("icon").GetComponent<UI2DSprite>().fillAmount=comboFill;
 		}
 		// The chain only breaks here, when the bar runs out before the next combo dish refreshes
 		// it through startBonus.
@@ -393,9 +393,9 @@ public class GameUIHandling : MonoBehaviour {
 		
 		levelOver_panel.transform.Find("prompt_offline/gems_now_lbl").gameObject.SetActive(true);	
 		// Every win awards a fixed 2 gems to the saved total.
-		int ran=2;
-		levelOver_panel.transform.Find("prompt_offline/gems_now_lbl").GetComponent<UILabel>().text=ran.ToString();		
-		PlayerPrefs.SetInt("Total_Gem",PlayerPrefs.GetInt("Total_Gem")+ran);
+		int gemsWon=2;
+		levelOver_panel.transform.Find("prompt_offline/gems_now_lbl").GetComponent<UILabel>().text=gemsWon.ToString();		
+		PlayerPrefs.SetInt("Total_Gem",PlayerPrefs.GetInt("Total_Gem")+gemsWon);
 		
 		levelOver_panel.transform.Find("prompt_offline/combo_amount").gameObject.SetActive(true);	
 		levelOver_panel.transform.Find("prompt_offline/combo_amount_lbl").gameObject.SetActive(true);	
@@ -579,16 +579,16 @@ public class GameUIHandling : MonoBehaviour {
 	/// <summary>
 	/// Waits 0.5 s of scaled time so the Close animation can finish before the panel is hidden.
 	/// </summary>
-	IEnumerator fasle_me(GameObject gg){
+	IEnumerator fasle_me(GameObject panel){
 		yield return new WaitForSeconds(0.5f);
 		// The pudding tutorial only shows when the closing panel is the target panel, the main
 		// tutorial is over, the pudding tutorial is still pending and the cupcake item has been
 		// bought.
 		if(target_panel.activeSelf  && PlayerPrefsX.GetBool("isTuotialActive")==false && PlayerPrefsX.GetBool("isPuddingTutActive")==true && PlayerPrefs.GetInt("isCupcake1Bought")==1){
-			gg.SetActive(false);
+			panel.SetActive(false);
 			Invoke("puddingTut_",0.3f);
 		}else{
-			gg.SetActive(false);
+			panel.SetActive(false);
 		}
 	}
 	void puddingTut_(){
@@ -769,10 +769,10 @@ public class GameUIHandling : MonoBehaviour {
 	/// The child at index N is expected to be the step after tutN, and nothing is opened after the
 	/// last child.
 	/// </summary>
-	void tutorialHandle(GameObject gg){
-		int tutorialnumber=int.Parse(gg.transform.parent.name.Substring(3));
-		if(gg.transform.parent.parent.childCount>tutorialnumber){
-			gg.transform.parent.parent.GetChild(tutorialnumber).gameObject.SetActive(true);
+	void tutorialHandle(GameObject button){
+		int tutorialnumber=int.Parse(button.transform.parent.name.Substring(3));
+		if(button.transform.parent.parent.childCount>tutorialnumber){
+			button.transform.parent.parent.GetChild(tutorialnumber).gameObject.SetActive(true);
 		}
 		if(tutorialnumber==2){
 			blackscreen.SetActive(true);
@@ -784,7 +784,7 @@ public class GameUIHandling : MonoBehaviour {
 			DE.drinkMachine[0].GetComponent<BoxCollider>().enabled=true;
 			DE.drinkMachine[0].GetComponent<SpriteRenderer>().sortingOrder+=200;
 		}
-		gg.transform.parent.gameObject.SetActive(false);
+		button.transform.parent.gameObject.SetActive(false);
 	}
 	/// <summary>
 	/// The once flag makes sure only one delayed customer spawn is queued.
@@ -812,9 +812,9 @@ public class GameUIHandling : MonoBehaviour {
 	/// Tapping a target icon hides the other icons' tooltips and toggles its own. Each icon expects
 	/// its tooltip as child 0.
 	/// </summary>
-	void notifiHandle(GameObject gg){
+	void notifiHandle(GameObject icon){
 
-		switch(gg.name){
+		switch(icon.name){
 		case "target1_img":
 			target_panel.transform.Find("prompt/target2_img").GetChild(0).gameObject.SetActive(false);
 			target_panel.transform.Find("prompt/target3_img").GetChild(0).gameObject.SetActive(false);
@@ -829,18 +829,18 @@ public class GameUIHandling : MonoBehaviour {
 			break;
 		}
 
-		if(gg.name=="target1_img"){
+		if(icon.name=="target1_img"){
 			if(DataEntry.targetType==3){
-				gg.transform.GetChild(0).Find("Lebel").GetComponent<UILabel>().text="Likes should be earn in this level";
+				icon.transform.GetChild(0).Find("Lebel").GetComponent<UILabel>().text="Likes should be earn in this level";
 			}else if(DataEntry.targetType==2){
-				gg.transform.GetChild(0).Find("Lebel").GetComponent<UILabel>().text="Dishes should be serve in this level";
+				icon.transform.GetChild(0).Find("Lebel").GetComponent<UILabel>().text="Dishes should be serve in this level";
 			}
 		}
 
-		if(gg.transform.GetChild(0).gameObject.activeSelf){
-			gg.transform.GetChild(0).gameObject.SetActive(false);
+		if(icon.transform.GetChild(0).gameObject.activeSelf){
+			icon.transform.GetChild(0).gameObject.SetActive(false);
 		}else{
-			gg.transform.GetChild(0).gameObject.SetActive(true);
+			icon.transform.GetChild(0).gameObject.SetActive(true);
 		}
 	}
 	/// <summary>
@@ -848,23 +848,23 @@ public class GameUIHandling : MonoBehaviour {
 	/// Each booster can be used once per level, and its saved count drops when it is selected, not
 	/// when it is used.
 	/// </summary>
-	void selectBooster(GameObject gg){
-		int boosterLen=int.Parse(gg.name.Replace("booster",string.Empty));
-		if(PlayerPrefs.GetInt("boosterCount"+boosterLen)>0){
-			if(boosterLen==1 && isNotBurnBoosterSelected==false){
+	void selectBooster(GameObject button){
+		int boosterNo=int.Parse(button.name.Replace("booster",string.Empty));
+		if(PlayerPrefs.GetInt("boosterCount"+boosterNo)>0){
+			if(boosterNo==1 && isNotBurnBoosterSelected==false){
 				isNotBurnBoosterSelected=true;
-				PlayerPrefs.SetInt("boosterCount"+boosterLen,PlayerPrefs.GetInt("boosterCount"+boosterLen)-1);
-				gg.transform.Find("Label").GetComponent<UILabel>().text=PlayerPrefs.GetInt("boosterCount"+boosterLen).ToString();
-			}else if(boosterLen==2 && isCoinBoosterSelected==false){
+				PlayerPrefs.SetInt("boosterCount"+boosterNo,PlayerPrefs.GetInt("boosterCount"+boosterNo)-1);
+				button.transform.Find("Label").GetComponent<UILabel>().text=PlayerPrefs.GetInt("boosterCount"+boosterNo).ToString();
+			}else if(boosterNo==2 && isCoinBoosterSelected==false){
 				isCoinBoosterSelected=true;
-				PlayerPrefs.SetInt("boosterCount"+boosterLen,PlayerPrefs.GetInt("boosterCount"+boosterLen)-1);
-				gg.transform.Find("Label").GetComponent<UILabel>().text=PlayerPrefs.GetInt("boosterCount"+boosterLen).ToString();
-			}else if(boosterLen==3 && isInstantBoosterSelected==false){
+				PlayerPrefs.SetInt("boosterCount"+boosterNo,PlayerPrefs.GetInt("boosterCount"+boosterNo)-1);
+				button.transform.Find("Label").GetComponent<UILabel>().text=PlayerPrefs.GetInt("boosterCount"+boosterNo).ToString();
+			}else if(boosterNo==3 && isInstantBoosterSelected==false){
 				isInstantBoosterSelected=true;
-				PlayerPrefs.SetInt("boosterCount"+boosterLen,PlayerPrefs.GetInt("boosterCount"+boosterLen)-1);
-				gg.transform.Find("Label").GetComponent<UILabel>().text=PlayerPrefs.GetInt("boosterCount"+boosterLen).ToString();
+				PlayerPrefs.SetInt("boosterCount"+boosterNo,PlayerPrefs.GetInt("boosterCount"+boosterNo)-1);
+				button.transform.Find("Label").GetComponent<UILabel>().text=PlayerPrefs.GetInt("boosterCount"+boosterNo).ToString();
 			}
-			gg.GetComponent<Animator>().Play("Pressed");
+			button.GetComponent<Animator>().Play("Pressed");
 			// Using any booster ends the booster tutorial and brings back the go button that Start
 			// hid for it.
 			if(PlayerPrefsX.GetBool("isBoostTutActive")){
@@ -880,15 +880,15 @@ public class GameUIHandling : MonoBehaviour {
 	/// Steps through the hints noti1 to noti5. At the fifth hint the collider is turned off so the
 	/// sequence cannot go past it.
 	/// </summary>
-	void boosterTut(GameObject gg){
+	void boosterTut(GameObject button){
 
-		gg.transform.parent.Find("noti"+count_temp).gameObject.SetActive(false);
-		count_temp++;
-		if(count_temp==5){
-			gg.GetComponent<BoxCollider>().enabled=false;
+		button.transform.parent.Find("noti"+notiNo).gameObject.SetActive(false);
+		notiNo++;
+		if(notiNo==5){
+			button.GetComponent<BoxCollider>().enabled=false;
 		}
-		if(count_temp<=5){
-			gg.transform.parent.Find("noti"+count_temp).gameObject.SetActive(true);
+		if(notiNo<=5){
+			button.transform.parent.Find("noti"+notiNo).gameObject.SetActive(true);
 		}
 	}
 	void puddingTut(){

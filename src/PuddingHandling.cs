@@ -78,9 +78,9 @@ public class PuddingHandling : MonoBehaviour {
 			gameObject.SetActive(false);
 	}
 
-	void resetCount(int hh) {
+	void resetCount(int periods) {
 		
-		if(hh>0)
+		if(periods>0)
 		{
 			// At level 0 (no upgrade bought) no case matches, so the refill leaves the stock as it
 			// is.
@@ -194,7 +194,7 @@ public class PuddingHandling : MonoBehaviour {
 	}
 
 
-	void upgradePudding(GameObject gg)
+	void upgradePudding(GameObject button)
 	{
 		// upgradeAmount is indexed by the current level, so going from 0 to 1 costs 70 and from 4
 		// to 5 costs 1400. The check for below 5 keeps the index in range.
@@ -206,12 +206,12 @@ public class PuddingHandling : MonoBehaviour {
 		}
 		else
 		{
-			gg.transform.Find("noCoin").gameObject.SetActive(true);
-			gg.transform.Find("noCoin").GetComponent <Animation>().Play();
+			button.transform.Find("noCoin").gameObject.SetActive(true);
+			button.transform.Find("noCoin").GetComponent <Animation>().Play();
 		}
 	}
 
-	void cancel_btn ( GameObject gg ) {
+	void cancel_btn ( GameObject button ) {
 		SoundManager.Static.ButtonSoundPlay();
 		pudding_panel.transform.Find("prompt").GetComponent <Animator>().Play("Close");
 		collectPuddingPanel.transform.Find("prompt").GetComponent <Animator>().Play("Close");
@@ -219,14 +219,14 @@ public class PuddingHandling : MonoBehaviour {
 		StartCoroutine ( false_prompt (collectPuddingPanel) ) ;
 
 		// Taps on the background close the prompts without the button click animation.
-		if(gg != null && gg.name != "bg")
-			gg.GetComponent <Animation>().Play("btnClick");
+		if(button != null && button.name != "bg")
+			button.GetComponent <Animation>().Play("btnClick");
 	}
 	
-	IEnumerator false_prompt( GameObject gg) {
+	IEnumerator false_prompt( GameObject panel) {
 		// Waits for the Close animation before hiding the panel.
 		yield return new WaitForSeconds ( 0.5f ) ;
-		gg.SetActive ( false ) ;
+		panel.SetActive ( false ) ;
 		StopCoroutine ( "false_prompt" ) ;
 		Billing_New.bannerhideAds();
 	}

@@ -457,37 +457,37 @@ public class SoundManager : MonoBehaviour {
 	{
 		try
 		{
-			string temp = "MusicLoopInstance" +"("+ audioName+ ")";
-			GameObject oldmusic = GameObject.Find(temp);
+			string instanceName = "MusicLoopInstance" +"("+ audioName+ ")";
+			GameObject oldmusic = GameObject.Find(instanceName);
 			if(oldmusic != null)
 			{
 				Destroy (oldmusic);
 			}
-			GameObject g = new GameObject ();
-			g.name = temp;
-			g.AddComponent<AudioSource>();
+			GameObject music = new GameObject ();
+			music.name = instanceName;
+			music.AddComponent<AudioSource>();
 			// index 0 selects the timer clip, 1 the score-count clip and 2 the totalling clip. Any
 			// other index leaves the clip empty, so nothing is heard.
 			if(index == 0)
-				g.GetComponent<AudioSource>().clip = TimerRemainingSound;
+				music.GetComponent<AudioSource>().clip = TimerRemainingSound;
 			else if(index == 1)
-				g.GetComponent<AudioSource>().clip = ScoreCountSound;
+				music.GetComponent<AudioSource>().clip = ScoreCountSound;
 			else if(index == 2)
-				g.GetComponent<AudioSource>().clip = TotallingSound;
-			g.GetComponent<AudioSource>().volume = volume;
-			g.GetComponent<AudioSource>().loop = loop;
+				music.GetComponent<AudioSource>().clip = TotallingSound;
+			music.GetComponent<AudioSource>().volume = volume;
+			music.GetComponent<AudioSource>().loop = loop;
 			// With hold, the track survives scene loads and has to be ended with StopMusic.
 			if (hold)
 			{
-				DontDestroyOnLoad(g);
+				DontDestroyOnLoad(music);
 			}
 
 			// With music off, the instance is still created but stopped. A later ResumeMusic call
 			// will start it regardless of the setting.
 			if(PlayerPrefs.GetInt("music_on",1) == 1)
-				g.GetComponent<AudioSource>().Play ();
+				music.GetComponent<AudioSource>().Play ();
 			else
-				g.GetComponent<AudioSource>().Stop ();
+				music.GetComponent<AudioSource>().Stop ();
 
 		}
 		catch(System.Collections.Generic.KeyNotFoundException) 
@@ -517,8 +517,8 @@ public class SoundManager : MonoBehaviour {
 	/// </summary>
 	public static void PauseMusic(string audioName)
 	{
-		string temp = "MusicLoopInstance" +"("+ audioName+ ")";	
-		GameObject oldmusic = GameObject.Find(temp);
+		string instanceName = "MusicLoopInstance" +"("+ audioName+ ")";	
+		GameObject oldmusic = GameObject.Find(instanceName);
 		if(oldmusic != null)
 		{
 			oldmusic.GetComponent<AudioSource>().Pause();
@@ -531,8 +531,8 @@ public class SoundManager : MonoBehaviour {
 	/// </summary>
 	public static void ResumeMusic(string audioName)
 	{		
-		string temp = "MusicLoopInstance" +"("+ audioName+ ")";	
-		GameObject oldmusic = GameObject.Find(temp);
+		string instanceName = "MusicLoopInstance" +"("+ audioName+ ")";	
+		GameObject oldmusic = GameObject.Find(instanceName);
 		if(oldmusic != null)
 		{
 			oldmusic.GetComponent<AudioSource>().Play();	
@@ -545,8 +545,8 @@ public class SoundManager : MonoBehaviour {
 	/// </summary>
 	public static void StopMusic(string audioName) 
 	{
-		string temp = "MusicLoopInstance" +"("+ audioName+ ")";
-		GameObject oldmusic = GameObject.Find(temp);
+		string instanceName = "MusicLoopInstance" +"("+ audioName+ ")";
+		GameObject oldmusic = GameObject.Find(instanceName);
 		if (oldmusic != null)
 		{
 			Destroy(oldmusic);

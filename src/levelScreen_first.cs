@@ -28,8 +28,8 @@ public class levelScreen_first : MonoBehaviour {
 	/// the life panel opens instead, as a tap on the life icon does. Levels picked here are played
 	/// offline, and DataEntry reads that in its Awake, before GamePlayHandling's Start.
 	/// </summary>
-	void level_btn(GameObject gg){
-		int level=int.Parse(gg.name);
+	void level_btn(GameObject button){
+		int level=int.Parse(button.name);
 		if(unlockLevel_first[level-1]){
 			if(PlayerPrefs.GetInt("lifeCount")<=0){
 				GameObject.Find("life").SendMessage("open_lifePanel");

@@ -32,7 +32,7 @@ public class lifeHandling : MonoBehaviour
 				
 						currentTime = System.DateTime.Now;
 						TimeSpan span = currentTime.Subtract (startTime);
-						double differenceSec = span.TotalMinutes;
+						double differenceMin = span.TotalMinutes;
 						// Here this holds seconds elapsed, not seconds remaining; it is converted
 						// just below.
 						remainingTime_life = (int)span.TotalSeconds;
@@ -40,14 +40,14 @@ public class lifeHandling : MonoBehaviour
 						// Whole minutes elapsed decide refills: 95 minutes closed gives 95/30 = 3
 						// lives, and the leftover 5 minutes are dropped because the timer restarts
 						// from now.
-						if ((int)differenceSec >= 30) {
-								int num = (int)differenceSec / 30;
+						if ((int)differenceMin >= 30) {
+								int lives = (int)differenceMin / 30;
 								startTime = System.DateTime.Now;
 				
 								remainingTime_life = 1800;
 								PlayerPrefs.SetString ("StartTimeNew_life", startTime.ToBinary ().ToString ());
 				
-								resetCount (num);
+								resetCount (lives);
 						} else {				
 								Debug.Log (remainingTime_life);
 								// Example: 600 seconds elapsed leaves 1800 - 600 = 1200 seconds on
@@ -61,12 +61,12 @@ public class lifeHandling : MonoBehaviour
 		}	
 
 		/// <summary>
-		/// Adds hh lives, clamps to 5, and starts or stops the one-second countdown to match; hh of
-		/// 0 only refreshes timer state and label.
+		/// Adds the given lives, clamps to 5, and starts or stops the one-second countdown to match; 0
+		/// lives only refreshes timer state and label.
 		/// </summary>
-		void resetCount (int hh)
+		void resetCount (int lives)
 		{
-				PlayerPrefs.SetInt ("lifeCount", PlayerPrefs.GetInt ("lifeCount") + hh);
+				PlayerPrefs.SetInt ("lifeCount", PlayerPrefs.GetInt ("lifeCount") + lives);
 				if (PlayerPrefs.GetInt ("lifeCount") >= 5) {
 						PlayerPrefs.SetInt ("lifeCount", 5);
 						CancelInvoke ("startTime_fun");
@@ -119,7 +119,7 @@ public class lifeHandling : MonoBehaviour
 		/// <summary>
 		/// Spending upgradeAmount gems sets lives straight to 5 rather than adding one.
 		/// </summary>
-		void buyLife (GameObject gg)
+		void buyLife (GameObject button)
 		{
 				if (PlayerPrefs.GetInt ("Total_Gem") >= upgradeAmount) {
 						PlayerPrefs.SetInt ("Total_Gem", PlayerPrefs.GetInt ("Total_Gem") - upgradeAmount);
@@ -128,27 +128,27 @@ public class lifeHandling : MonoBehaviour
 						life_panel.transform.Find ("prompt").GetComponent<Animator> ().Play ("Close");
 						StartCoroutine (false_prompt (life_panel));
 				} else {
-						gg.transform.Find ("noCoin").gameObject.SetActive (true);
-						gg.transform.Find ("noCoin").GetComponent<Animation> ().Play ();
+						button.transform.Find ("noCoin").gameObject.SetActive (true);
+						button.transform.Find ("noCoin").GetComponent<Animation> ().Play ();
 				}				
 				transform.Find ("count").GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("lifeCount").ToString () + "/5";
 		}
 		
-		void cancel_btn (GameObject gg)
+		void cancel_btn (GameObject button)
 		{
 				SoundManager.Static.ButtonSoundPlay ();
 				life_panel.transform.Find ("prompt").GetComponent<Animator> ().Play ("Close");
 				StartCoroutine (false_prompt (life_panel));
-				if (gg != null && gg.name != "bg") {
-						gg.GetComponent<Animation> ().Play ("btnClick");
+				if (button != null && button.name != "bg") {
+						button.GetComponent<Animation> ().Play ("btnClick");
 				}
 		}
 			
-		IEnumerator false_prompt (GameObject gg)
+		IEnumerator false_prompt (GameObject panel)
 		{
 				// Waits for the 0.5-second "Close" animation before hiding the panel.
 				yield return new WaitForSeconds (0.5f);
-				gg.SetActive (false);
+				panel.SetActive (false);
 				StopCoroutine ("false_prompt");
 				Billing_New.bannerhideAds ();
 		}

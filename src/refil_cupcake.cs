@@ -22,13 +22,13 @@ public class refil_cupcake : MonoBehaviour {
 	/// and Split yields four entries, the last empty, so the loop stops at Length - 1 and shows
 	/// three digits. Negative values show nothing.
 	/// </summary>
-	void Coin_Value(int ST)
+	void Coin_Value(int amount)
 	{
-		if (ST >= 0) {
-			string k = ST.ToString ();
+		if (amount >= 0) {
+			string digits = amount.ToString ();
 			string letter = string.Empty;
-			for (int i = 0; i < k.Length; i++) {
-				letter = letter + k [i] + ",";
+			for (int i = 0; i < digits.Length; i++) {
+				letter = letter + digits [i] + ",";
 			}
 			NumberArray = letter.Split ("," [0]);
 			Debug.Log ("NumberArray " + NumberArray.Length);

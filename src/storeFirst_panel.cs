@@ -103,43 +103,43 @@ public class storeFirst_panel : MonoBehaviour {
 	void food_initialValue(int initialValue,int finalValue)
 	{ 	for (int i = initialValue;i < finalValue; i++)
 		{
-            GameObject gg = food_items.transform.GetChild (i).gameObject;
+            GameObject row = food_items.transform.GetChild (i).gameObject;
 			if (PlayerPrefs.GetInt (fooditems_key[i]) == 0)
 			{
-				gg.transform.Find("lock").gameObject.SetActive (true);
-				gg.transform.Find("button").gameObject.SetActive (false);
-				gg.transform.Find("upgraded").gameObject.SetActive (false);
-				gg.transform.Find("upgrade1").gameObject.SetActive (false);
-				gg.transform.Find("upgrade2").gameObject.SetActive (false);
-				gg.transform.Find("upgrade3").gameObject.SetActive (false);
-                gg.transform.Find ("description").gameObject.SetActive (false);
+				row.transform.Find("lock").gameObject.SetActive (true);
+				row.transform.Find("button").gameObject.SetActive (false);
+				row.transform.Find("upgraded").gameObject.SetActive (false);
+				row.transform.Find("upgrade1").gameObject.SetActive (false);
+				row.transform.Find("upgrade2").gameObject.SetActive (false);
+				row.transform.Find("upgrade3").gameObject.SetActive (false);
+                row.transform.Find ("description").gameObject.SetActive (false);
                 // Rows with a separate buyBtn use it for the unlock price. Other rows reuse
                 // "button" as the unlock button.
-                if (gg.transform.Find("buyBtn") != null)
+                if (row.transform.Find("buyBtn") != null)
                 {
-                    gg.transform.Find("buyBtn").gameObject.SetActive(true);
-                    gg.transform.Find("buyBtn/amount").GetComponent<UILabel>().text = fooditems_price[i, 0].ToString();
+                    row.transform.Find("buyBtn").gameObject.SetActive(true);
+                    row.transform.Find("buyBtn/amount").GetComponent<UILabel>().text = fooditems_price[i, 0].ToString();
                 }
                 else
                 {
-                    gg.transform.Find("button").gameObject.SetActive(true);
-                    gg.transform.Find("description").gameObject.SetActive(true);
-                    gg.transform.Find ("button/amount").GetComponent<UILabel> ().text = fooditems_price [i, 0].ToString ();
+                    row.transform.Find("button").gameObject.SetActive(true);
+                    row.transform.Find("description").gameObject.SetActive(true);
+                    row.transform.Find ("button/amount").GetComponent<UILabel> ().text = fooditems_price [i, 0].ToString ();
                 }
 
 			}
 			else
 			{
-				gg.transform.Find("lock").gameObject.SetActive (false);
-				gg.transform.Find("button").gameObject.SetActive (true);
-				gg.transform.Find("button/amount").GetComponent<UILabel> ().text = fooditems_price[i,0].ToString ();
-				gg.transform.Find("upgraded").gameObject.SetActive (false);
-				gg.transform.Find("upgrade1").gameObject.SetActive (true);
-				gg.transform.Find("upgrade2").gameObject.SetActive (true);
-				gg.transform.Find("upgrade3").gameObject.SetActive (true);
-				gg.transform.Find("description").gameObject.SetActive (true);
-                if (gg.transform.Find("buyBtn") != null) {
-                    gg.transform.Find("buyBtn").gameObject.SetActive(false);
+				row.transform.Find("lock").gameObject.SetActive (false);
+				row.transform.Find("button").gameObject.SetActive (true);
+				row.transform.Find("button/amount").GetComponent<UILabel> ().text = fooditems_price[i,0].ToString ();
+				row.transform.Find("upgraded").gameObject.SetActive (false);
+				row.transform.Find("upgrade1").gameObject.SetActive (true);
+				row.transform.Find("upgrade2").gameObject.SetActive (true);
+				row.transform.Find("upgrade3").gameObject.SetActive (true);
+				row.transform.Find("description").gameObject.SetActive (true);
+                if (row.transform.Find("buyBtn") != null) {
+                    row.transform.Find("buyBtn").gameObject.SetActive(false);
                 }
 
 					// Filled pips come from the stored level. At level 3 the price button is
@@ -147,18 +147,18 @@ public class storeFirst_panel : MonoBehaviour {
 					for (int j = 1; j <= PlayerPrefs.GetInt (fooditems_key [i]); j++)
 					{
 						if (j <= PlayerPrefs.GetInt (fooditems_key [i])) {
-							gg.transform.Find("upgrade" + j.ToString()).GetComponent<UI2DSprite> ().sprite2D = upgradeImg2;
+							row.transform.Find("upgrade" + j.ToString()).GetComponent<UI2DSprite> ().sprite2D = upgradeImg2;
 							
 						}
 						if(PlayerPrefs.GetInt (fooditems_key [i]) >=3 ){
-							gg.transform.Find("button").gameObject.SetActive (false);
-							gg.transform.Find("upgraded").gameObject.SetActive (true);
+							row.transform.Find("button").gameObject.SetActive (false);
+							row.transform.Find("upgraded").gameObject.SetActive (true);
 						}
 						else
 						{
 							// At level L the button shows column L-1. For example, tomato at level
 							// 2 shows 400.
-							gg.transform.Find("button/amount").GetComponent<UILabel> ().text =  fooditems_price [i, PlayerPrefs.GetInt (fooditems_key [i]) - 1].ToString ();
+							row.transform.Find("button/amount").GetComponent<UILabel> ().text =  fooditems_price [i, PlayerPrefs.GetInt (fooditems_key [i]) - 1].ToString ();
 
 							// Counts upgrades the player can currently afford, once a row (at its last
 							// pip). The value is read elsewhere through home.totalUpgradabale_items.
@@ -183,41 +183,41 @@ public class storeFirst_panel : MonoBehaviour {
 	{
         for (int i = initialValue; i < finalValue; i++)
         {
-            GameObject gg = machine_items.transform.GetChild (i).gameObject;
+            GameObject row = machine_items.transform.GetChild (i).gameObject;
 			if (PlayerPrefs.GetInt (machineitem_key[i]) == 0)
 			{
-				gg.transform.Find("lock").gameObject.SetActive (true);
-				gg.transform.Find("upgraded").gameObject.SetActive (false);
-				gg.transform.Find("upgrade1").gameObject.SetActive (false);
-				gg.transform.Find("upgrade2").gameObject.SetActive (false);
-				gg.transform.Find("upgrade3").gameObject.SetActive (false);
-                gg.transform.Find ("button").gameObject.SetActive (true);
-				gg.transform.Find("button/amount").GetComponent<UILabel> ().text =  machineitems_price[i,0].ToString();
+				row.transform.Find("lock").gameObject.SetActive (true);
+				row.transform.Find("upgraded").gameObject.SetActive (false);
+				row.transform.Find("upgrade1").gameObject.SetActive (false);
+				row.transform.Find("upgrade2").gameObject.SetActive (false);
+				row.transform.Find("upgrade3").gameObject.SetActive (false);
+                row.transform.Find ("button").gameObject.SetActive (true);
+				row.transform.Find("button/amount").GetComponent<UILabel> ().text =  machineitems_price[i,0].ToString();
 			}
 			else
 			{
-				gg.transform.Find("lock").gameObject.SetActive (false);
-				gg.transform.Find("button").gameObject.SetActive (true);
-				gg.transform.Find("button/amount").GetComponent<UILabel> ().text =  machineitems_price[i,0].ToString();
-				gg.transform.Find("upgraded").gameObject.SetActive (false);
-				gg.transform.Find("upgrade1").gameObject.SetActive (true);
-				gg.transform.Find("upgrade2").gameObject.SetActive (true);
-				gg.transform.Find("upgrade3").gameObject.SetActive (true);
-				gg.transform.Find("description").gameObject.SetActive (true);
+				row.transform.Find("lock").gameObject.SetActive (false);
+				row.transform.Find("button").gameObject.SetActive (true);
+				row.transform.Find("button/amount").GetComponent<UILabel> ().text =  machineitems_price[i,0].ToString();
+				row.transform.Find("upgraded").gameObject.SetActive (false);
+				row.transform.Find("upgrade1").gameObject.SetActive (true);
+				row.transform.Find("upgrade2").gameObject.SetActive (true);
+				row.transform.Find("upgrade3").gameObject.SetActive (true);
+				row.transform.Find("description").gameObject.SetActive (true);
 				  for (int j = 1; j <=  PlayerPrefs.GetInt (machineitem_key [i]); j++)
 					{
 						if(j <=  PlayerPrefs.GetInt (machineitem_key [i]))
 						{
-							gg.transform.Find("upgrade"+j.ToString()).GetComponent<UI2DSprite>().sprite2D = upgradeImg2;
+							row.transform.Find("upgrade"+j.ToString()).GetComponent<UI2DSprite>().sprite2D = upgradeImg2;
 						}
 						if(PlayerPrefs.GetInt (machineitem_key [i]) >=3 )
 						{
-							gg.transform.Find("button").gameObject.SetActive (false);
-							gg.transform.Find("upgraded").gameObject.SetActive (true);
+							row.transform.Find("button").gameObject.SetActive (false);
+							row.transform.Find("upgraded").gameObject.SetActive (true);
 						}
 						else
 						{
-							gg.transform.Find("button/amount").GetComponent<UILabel> ().text =  machineitems_price [i, PlayerPrefs.GetInt (machineitem_key [i]) - 1].ToString ();
+							row.transform.Find("button/amount").GetComponent<UILabel> ().text =  machineitems_price [i, PlayerPrefs.GetInt (machineitem_key [i]) - 1].ToString ();
 
 							if(j == PlayerPrefs.GetInt (machineitem_key [i]) && machineitems_price [i, PlayerPrefs.GetInt (machineitem_key [i]) - 1] <= PlayerPrefs.GetInt ("Total_Cash"))
 							{
@@ -235,15 +235,15 @@ public class storeFirst_panel : MonoBehaviour {
 	/// The row's parent name must begin with its 1-based number followed by '_', e.g. "3_x" gives
 	/// row 3 and key index 2. A name with no '_' makes Substring throw.
 	/// </summary>
-	void fooditems_btn(GameObject gg)
+	void fooditems_btn(GameObject button)
 	{
-		string ii = gg.transform.parent.name;
-		int index = ii.IndexOf ('_');
-		ii = ii.Substring (0, index);
-		int i = int.Parse (ii);
+		string rowName = button.transform.parent.name;
+		int index = rowName.IndexOf ('_');
+		rowName = rowName.Substring (0, index);
+		int i = int.Parse (rowName);
 		// The charge is whatever the label currently shows. A purchase only charges the right
 		// price if the label was redrawn after the last level change.
-		int amount = int.Parse(gg.transform.Find("amount").GetComponent<UILabel>().text);
+		int amount = int.Parse(button.transform.Find("amount").GetComponent<UILabel>().text);
 
 		if (amount <= PlayerPrefs.GetInt ("Total_Cash")) {
 			SoundManager.Static.FoodUpgradeSoundPlay();
@@ -260,25 +260,25 @@ public class storeFirst_panel : MonoBehaviour {
 		else
         {
         Debug.Log("not enough coins");
-        GameObject gj = Instantiate(TextFlyZone, new Vector3(0, -1250, 0), Quaternion.identity);
-        gj.transform.parent = Panel_Dialog.transform;
-        gj.transform.localScale = Vector3.one;
-        gj.GetComponent<PopupAchievement>().ShowPopup("Not enough Coins", 0.5f, 0.5f);
+        GameObject popup = Instantiate(TextFlyZone, new Vector3(0, -1250, 0), Quaternion.identity);
+        popup.transform.parent = Panel_Dialog.transform;
+        popup.transform.localScale = Vector3.one;
+        popup.GetComponent<PopupAchievement>().ShowPopup("Not enough Coins", 0.5f, 0.5f);
         SoundManager.Static.PromptPopUpSoundPlay();
         // When coins run short, the store switches to the piggy tab, where coins can be bought.
         StoreCommon();
     }
-                gg.GetComponent<Animation>().Play("btnClick");
+                button.GetComponent<Animation>().Play("btnClick");
 	}
 
-	void machineitems_btn(GameObject gg)
+	void machineitems_btn(GameObject button)
 	{
-		string ii = gg.transform.parent.name;
-		int index = ii.IndexOf ('_');
-		ii = ii.Substring (0, index);
-		int i = int.Parse (ii);
+		string rowName = button.transform.parent.name;
+		int index = rowName.IndexOf ('_');
+		rowName = rowName.Substring (0, index);
+		int i = int.Parse (rowName);
 		Debug.Log ("ii :" + i);
-		int amount = int.Parse(gg.transform.Find("amount").GetComponent<UILabel>().text);
+		int amount = int.Parse(button.transform.Find("amount").GetComponent<UILabel>().text);
 		
 		if (amount <= PlayerPrefs.GetInt ("Total_Cash")) {
       SoundManager.Static.FoodUpgradeSoundPlay();
@@ -310,22 +310,22 @@ public class storeFirst_panel : MonoBehaviour {
 		else
     {
         Debug.Log("not enough coins");
-        GameObject gj = Instantiate(TextFlyZone, new Vector3(0, -1250, 0), Quaternion.identity);
-        gj.transform.parent = Panel_Dialog.transform;
-        gj.transform.localScale = Vector3.one;
-        gj.GetComponent<PopupAchievement>().ShowPopup("Not enough Coins", 0.5f, 0.5f);
+        GameObject popup = Instantiate(TextFlyZone, new Vector3(0, -1250, 0), Quaternion.identity);
+        popup.transform.parent = Panel_Dialog.transform;
+        popup.transform.localScale = Vector3.one;
+        popup.GetComponent<PopupAchievement>().ShowPopup("Not enough Coins", 0.5f, 0.5f);
         SoundManager.Static.PromptPopUpSoundPlay();
         StoreCommon();
 		}
-        gg.GetComponent<Animation>().Play("btnClick");
+        button.GetComponent<Animation>().Play("btnClick");
     }
 
-	void buyBooster_btn(GameObject gg)
+	void buyBooster_btn(GameObject button)
 	{
-		string ii = gg.transform.parent.name;
-		int index = ii.IndexOf ('_');
-		ii = ii.Substring (0, index);
-		int i = int.Parse (ii);
+		string rowName = button.transform.parent.name;
+		int index = rowName.IndexOf ('_');
+		rowName = rowName.Substring (0, index);
+		int i = int.Parse (rowName);
 		Debug.Log ("ii :" + i);
 		// The price comes from boosterBuyAmount, so each booster costs 100 gems whatever its label
 		// says.
@@ -334,13 +334,13 @@ public class storeFirst_panel : MonoBehaviour {
 				gems_label.text=PlayerPrefs.GetInt("Total_Gem").ToString();
 			  PlayerPrefs.SetInt ("boosterCount" + i.ToString (), PlayerPrefs.GetInt ("boosterCount" + i.ToString ()) + 1);
 			  // The count label is the "value" sibling under the same parent as the button.
-			  gg.transform.parent.Find ("value").GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("boosterCount" + i.ToString ()).ToString ();		
+			  button.transform.parent.Find ("value").GetComponent<UILabel> ().text = PlayerPrefs.GetInt ("boosterCount" + i.ToString ()).ToString ();		
 
 		} else {
-				GameObject gj = Instantiate(TextFlyZone, new Vector3(0, -1250, 0), Quaternion.identity);
-				 gj.transform.parent = Panel_Dialog.transform;
-				 gj.transform.localScale = Vector3.one;
-				 gj.GetComponent<PopupAchievement>().ShowPopup("Not enough Gems", 0.5f, 0.5f);
+				GameObject popup = Instantiate(TextFlyZone, new Vector3(0, -1250, 0), Quaternion.identity);
+				 popup.transform.parent = Panel_Dialog.transform;
+				 popup.transform.localScale = Vector3.one;
+				 popup.GetComponent<PopupAchievement>().ShowPopup("Not enough Gems", 0.5f, 0.5f);
 				 SoundManager.Static.PromptPopUpSoundPlay();
 				 StoreCommon();
 		}
@@ -362,37 +362,37 @@ public class storeFirst_panel : MonoBehaviour {
 		Prime31.GoogleIAB.purchaseProduct (StoreManagerScript.ItemsData [i-1], "payload that gets stored and returned"); 
 	}
 
-	void buyTomato(GameObject gg)
+	void buyTomato(GameObject button)
 	{
-		buyFoodItem(gg,"isTomatoBought");
+		buyFoodItem(button,"isTomatoBought");
 	}
 
-	void buylattuce(GameObject gg)
+	void buylattuce(GameObject button)
 	{
-		buyFoodItem(gg,"isLattuceBought");
+		buyFoodItem(button,"isLattuceBought");
 	}
-	void buyKetchup(GameObject gg)
+	void buyKetchup(GameObject button)
 	{
-		buyFoodItem(gg,"isSauceBought");
-	}
-
-	void buyCupcake1(GameObject gg)
-	{
-		buyFoodItem (gg, "isCupcake1Bought");
+		buyFoodItem(button,"isSauceBought");
 	}
 
-	void buyCupcake2(GameObject gg)
+	void buyCupcake1(GameObject button)
 	{
-		buyFoodItem (gg, "isCupcake2Bought");
+		buyFoodItem (button, "isCupcake1Bought");
+	}
+
+	void buyCupcake2(GameObject button)
+	{
+		buyFoodItem (button, "isCupcake2Bought");
 	}
 
 	/// <summary>
 	/// Shared by the single-item food buttons. The row is charged and levelled like fooditems_btn,
 	/// and requiredKey is also set to 1 as an ownership flag.
 	/// </summary>
-	void buyFoodItem(GameObject gg,string requiredKey)
+	void buyFoodItem(GameObject button,string requiredKey)
 	{
-		int amount = int.Parse(gg.transform.Find("amount").GetComponent<UILabel>().text);
+		int amount = int.Parse(button.transform.Find("amount").GetComponent<UILabel>().text);
 		
 		if (amount <= PlayerPrefs.GetInt ("Total_Cash")) {
 			
@@ -402,10 +402,10 @@ public class storeFirst_panel : MonoBehaviour {
 			total_coin.text = PlayerPrefs.GetInt ("Total_Cash").ToString ();
 			// Row parsing happens only after the coin check, so an unaffordable tap never parses
 			// the parent name.
-			string ii = gg.transform.parent.name;
-			int index = ii.IndexOf ('_');
-			ii = ii.Substring (0, index);
-			int i = int.Parse (ii);
+			string rowName = button.transform.parent.name;
+			int index = rowName.IndexOf ('_');
+			rowName = rowName.Substring (0, index);
+			int i = int.Parse (rowName);
 
 			if (PlayerPrefs.GetInt (fooditems_key [i-1]) < 3) {
 				PlayerPrefs.SetInt (fooditems_key [i-1], PlayerPrefs.GetInt (fooditems_key [i-1]) + 1);
@@ -470,13 +470,13 @@ public class storeFirst_panel : MonoBehaviour {
 	}
 
 
-	void food_btn_fn(GameObject gg)
+	void food_btn_fn(GameObject button)
 	{
 		CommonFoodFunction ();
 
 		SoundManager.Static.ButtonSoundPlay ();
 
-        gg.GetComponent<Animation>().Play("btnClick");
+        button.GetComponent<Animation>().Play("btnClick");
 
     }
 
@@ -485,7 +485,7 @@ public class storeFirst_panel : MonoBehaviour {
 	/// Machine tab: food slides to -900, machines to 0, and the others to the right. Only machines
 	/// keep their parent active.
 	/// </summary>
-	void machine_btn_fn(GameObject gg)
+	void machine_btn_fn(GameObject button)
 	{
 		food_items.transform.parent.gameObject.SetActive (true);
 		food_items.SetActive (true);
@@ -529,7 +529,7 @@ public class storeFirst_panel : MonoBehaviour {
 			.setEase(LeanTweenType.easeInOutQuad);
 
 		SoundManager.Static.ButtonSoundPlay ();
-		gg.GetComponent<Animation>().Play("btnClick");
+		button.GetComponent<Animation>().Play("btnClick");
 	}
 	/// <summary>
 	/// Piggy (in-app) tab. This is also the fallback shown after every "not enough" popup.
@@ -615,11 +615,11 @@ public class storeFirst_panel : MonoBehaviour {
 		SoundManager.Static.ButtonSoundPlay ();
 	}
 
-	void piggy_btn_fn(GameObject gg)
+	void piggy_btn_fn(GameObject button)
 	{
 		StoreCommon ();
 
-		gg.GetComponent<Animation>().Play("btnClick");
+		button.GetComponent<Animation>().Play("btnClick");
 
 	}
 

@@ -32,7 +32,7 @@ public class tikkiSas_handling : MonoBehaviour {
 	public GameObject bar;
 
 	bool isReadySoundd;
-	WaitForSeconds tt = new WaitForSeconds (1f);
+	WaitForSeconds oneSecond = new WaitForSeconds (1f);
 
 	// Use this for initialization
 	void Start () {
@@ -180,7 +180,7 @@ public class tikkiSas_handling : MonoBehaviour {
 			isReadySoundd = true;
 			SoundManager.Static.ReadySoundPlay ();
 		}
-		yield return tt;
+		yield return oneSecond;
 		if (counter < (PlayerPrefs.GetInt (burningKey) - 2)) {
 			if (!PlayerPrefsX.GetBool("isTuotialActive"))
 			{
@@ -349,7 +349,7 @@ public class tikkiSas_handling : MonoBehaviour {
 	/// item. If every slot is full the item stays on the grill and keeps burning.
 	/// </summary>
 	void findRightPlace(){
-		bool allIsSlotfull = false;
+		bool isPlaced = false;
 		// Slots are refetched on every tap so buns added or removed since Start are seen.
 		if (this.name == "tikki") {
 			RD = GameObject.Find ("burger_bun").GetComponent<raw_data> ();
@@ -358,12 +358,12 @@ public class tikkiSas_handling : MonoBehaviour {
 			RD = GameObject.Find ("hotDog_bun").GetComponent<raw_data> ();
 			allPlace = new GameObject[3] { RD.sausage1, RD.sausage2, RD.sausage3 };
 		}
-		foreach (GameObject tempP in allPlace) {
-			if (tempP != null && tempP.transform.Find (this.name) != null
-				&& !tempP.transform.Find (this.name).gameObject.activeSelf) {
-				tempP.transform.Find(this.name).gameObject.SetActive(true);
-				if (tempP.GetComponent<itemsHandling> () != null) {
-					tempP.GetComponent<itemsHandling> ().changeBurgerSasImg_local ();
+		foreach (GameObject place in allPlace) {
+			if (place != null && place.transform.Find (this.name) != null
+				&& !place.transform.Find (this.name).gameObject.activeSelf) {
+				place.transform.Find(this.name).gameObject.SetActive(true);
+				if (place.GetComponent<itemsHandling> () != null) {
+					place.GetComponent<itemsHandling> ().changeBurgerSasImg_local ();
 				}
 
 				if(PlayerPrefsX.GetBool("isTuotialActive") && this.name == "tikki")
@@ -378,10 +378,10 @@ public class tikkiSas_handling : MonoBehaviour {
 					GameObject.Find("UI Root").GetComponent<GameUIHandling>().tutorialPanel.transform.Find("tut16").gameObject.SetActive(true);
 				}
 
-				allIsSlotfull = true;
+				isPlaced = true;
 				bar.SetActive (false);
-				if (tempP.GetComponent<Animation> () != null) {
-					tempP.GetComponent<Animation> ().Play("plateAnim");
+				if (place.GetComponent<Animation> () != null) {
+					place.GetComponent<Animation> ().Play("plateAnim");
 				}
 				SoundManager.Static.rawCLickPlay();
 				Destroy (this.gameObject, 0.01f);
@@ -389,7 +389,7 @@ public class tikkiSas_handling : MonoBehaviour {
 			} 
 		}
 
-		if (!allIsSlotfull) {
+		if (!isPlaced) {
 			Debug.Log("not found place");			
 		}			
 	}
