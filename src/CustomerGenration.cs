@@ -79,7 +79,6 @@ public class CustomerGenration : MonoBehaviour
 
     IEnumerator generate_Customer_enum(int custNo)
     {
-        int sendNo = 0;
         // Only the first pass can spawn: once slot custNo - 1 is filled, later passes find it
         // non-null and skip it, so each call adds at most one customer.
         for (int a = 0; a < 2 - customerOnScreen; a++)
@@ -87,7 +86,6 @@ public class CustomerGenration : MonoBehaviour
             if (current_customerNo < total_customer && generatedCustomer[custNo - 1] == null)
             {
                 generatedCustomer[custNo - 1] = Instantiate(allCustomers[selectRendom]);
-                sendNo = selectRendom;
                 // Prefabs are used in turn from a random start and wrap to 0, e.g. with 3 prefabs
                 // starting at 2 the order is 2, 0, 1.
                 selectRendom++;

@@ -38,8 +38,7 @@ public class PuddingHandling : MonoBehaviour {
 			remainingTime=60*60*4;
 			resetCount(0);
 		} else {
-			Int64 temp =Convert.ToInt64(PlayerPrefs.GetString("StartTimeNew"));
-			startTime=DateTime.FromBinary(temp);
+			startTime=DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("StartTimeNew")));
 			currentTime=DateTime.Now;
 			TimeSpan elapsedTime= currentTime.Subtract(startTime);
 			double hours=elapsedTime.TotalHours;

@@ -269,8 +269,7 @@ public class itemsHandling : MonoBehaviour
         }
         if (name.Contains("burger"))
         {
-            string prefix = string.Empty;
-            prefix = "burger";
+            string prefix = "burger";
             if (transform.Find("tikki").gameObject.activeSelf)
             {
                 prefix += "+tikki";
@@ -302,8 +301,7 @@ public class itemsHandling : MonoBehaviour
         }
         else if (name.Contains("sausage"))
         {
-            string prefix = string.Empty;
-            prefix = "sausage";
+            string prefix = "sausage";
             if (transform.Find("sas").gameObject.activeSelf)
             {
                 prefix += "+sas";
@@ -404,8 +402,7 @@ public class itemsHandling : MonoBehaviour
             }
             else if (name.Contains("burger"))
             {
-                string prefix = string.Empty;
-                prefix = "burger";
+                string prefix = "burger";
                 if (transform.Find("tikki").gameObject.activeSelf)
                 {
                     prefix += "+tikki";
@@ -433,8 +430,7 @@ public class itemsHandling : MonoBehaviour
             }
             else if (name.Contains("sausage"))
             {
-                string prefix = string.Empty;
-                prefix = "sausage";
+                string prefix = "sausage";
                 if (transform.Find("sas").gameObject.activeSelf)
                 {
                     prefix += "+sas";
@@ -467,8 +463,7 @@ public class itemsHandling : MonoBehaviour
     {
         if (name.Contains("burger"))
         {
-            string prefix = string.Empty;
-            prefix = "burger";
+            string prefix = "burger";
             if (transform.Find("tikki").gameObject.activeSelf)
             {
                 prefix += "+tikki";
@@ -503,8 +498,7 @@ public class itemsHandling : MonoBehaviour
         }
         else if (name.Contains("sausage"))
         {
-            string prefix = string.Empty;
-            prefix = "sausage";
+            string prefix = "sausage";
             if (transform.Find("sas").gameObject.activeSelf)
             {
                 prefix += "+sas";

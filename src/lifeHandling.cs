@@ -27,8 +27,7 @@ public class lifeHandling : MonoBehaviour
 						remainingTime_life = 1800;
 						resetCount (0);
 				} else {
-						long temp = Convert.ToInt64 (PlayerPrefs.GetString ("StartTimeNew_life"));	
-						startTime = System.DateTime.FromBinary (temp);
+						startTime = System.DateTime.FromBinary (Convert.ToInt64 (PlayerPrefs.GetString ("StartTimeNew_life")));
 				
 						currentTime = System.DateTime.Now;
 						TimeSpan span = currentTime.Subtract (startTime);

@@ -30,7 +30,7 @@ public class refil_cupcake : MonoBehaviour {
 			for (int i = 0; i < digits.Length; i++) {
 				letter = letter + digits [i] + ",";
 			}
-			NumberArray = letter.Split ("," [0]);
+			NumberArray = letter.Split (',');
 			Debug.Log ("NumberArray " + NumberArray.Length);
 			// Hide every slot first so a shorter number leaves no stale digits; NumberObject needs
 			// at least as many entries as the number has digits.
