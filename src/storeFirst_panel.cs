@@ -69,9 +69,7 @@ public class storeFirst_panel : MonoBehaviour {
         // The counter is rebuilt from zero here because the two initialValue passes below only
         // ever add to it.
         home.totalUpgradabale_items = 0;
-		// 9 is the length of fooditems_key. A food row beyond that would index past the key and
-		// price arrays.
-		food_initialValue (0, 9);
+		food_initialValue (0, fooditems_key.Length);
 		machine_initialValue (0, machine_items.transform.childCount);
 		machine_items.SetActive (false);
 		food_items.SetActive (true);
@@ -630,7 +628,7 @@ public class storeFirst_panel : MonoBehaviour {
 	private void OnDisable()
 	{
         home.totalUpgradabale_items = 0;
-        food_initialValue (0, 9);
+        food_initialValue (0, fooditems_key.Length);
 		machine_initialValue (0, machine_items.transform.childCount);
 		machine_items.SetActive (false);
 		food_items.SetActive (true);
