@@ -1240,9 +1240,4 @@ public class DataEntry : MonoBehaviour {
     const int ketchupPrace1 = 3, ketchupPrace2 = 4, ketchupPrace3 = 5;
     const int cupcake1Prace1 = 6, cupcake1Prace2 = 8, cupcake1Prace3 = 10;
     const int cupcake2Prace1 = 6, cupcake2Prace2 = 8, cupcake2Prace3 = 10;
-
-    static Dictionary<string, int> fm;
-
-    static Dictionary<string, int> fn;
-
 }
