@@ -1026,13 +1026,13 @@ public class DataEntry : MonoBehaviour {
                 switch (PlayerPrefs.GetInt(name))
                 {
                     case 1:
-                        priceItem = burgerPrace1;
+                        priceItem = burgerPrice1;
                         break;
                     case 2:
-                        priceItem = burgerPrace2;
+                        priceItem = burgerPrice2;
                         break;
                     case 3:
-                        priceItem = burgerPrace3;
+                        priceItem = burgerPrice3;
                         break;
 
                 }
@@ -1041,13 +1041,13 @@ public class DataEntry : MonoBehaviour {
                 switch (PlayerPrefs.GetInt(name))
                 {
                     case 1:
-                        priceItem = tikkiPrace1;
+                        priceItem = tikkiPrice1;
                         break;
                     case 2:
-                        priceItem = tikkiPrace2;
+                        priceItem = tikkiPrice2;
                         break;
                     case 3:
-                        priceItem = tikkiPrace3;
+                        priceItem = tikkiPrice3;
                         break;
 
                 }
@@ -1056,13 +1056,13 @@ public class DataEntry : MonoBehaviour {
                 switch (PlayerPrefs.GetInt(name))
                 {
                     case 1:
-                        priceItem = lattucePrace1;
+                        priceItem = lattucePrice1;
                         break;
                     case 2:
-                        priceItem = lattucePrace2;
+                        priceItem = lattucePrice2;
                         break;
                     case 3:
-                        priceItem = lattucePrace3;
+                        priceItem = lattucePrice3;
                         break;
 
                 }
@@ -1071,13 +1071,13 @@ public class DataEntry : MonoBehaviour {
                 switch (PlayerPrefs.GetInt(name))
                 {
                     case 1:
-                        priceItem = tomatoPrace1;
+                        priceItem = tomatoPrice1;
                         break;
                     case 2:
-                        priceItem = tomatoPrace2;
+                        priceItem = tomatoPrice2;
                         break;
                     case 3:
-                        priceItem = tomatoPrace3;
+                        priceItem = tomatoPrice3;
                         break;
 
                 }
@@ -1088,13 +1088,13 @@ public class DataEntry : MonoBehaviour {
                 switch (PlayerPrefs.GetInt(name,1))
                 {
                     case 1:
-                        priceItem = fryPrace1;
+                        priceItem = fryPrice1;
                         break;
                     case 2:
-                        priceItem = fryPrace2;
+                        priceItem = fryPrice2;
                         break;
                     case 3:
-                        priceItem = fryPrace3;
+                        priceItem = fryPrice3;
                         break;
 
                 }
@@ -1103,13 +1103,13 @@ public class DataEntry : MonoBehaviour {
                 switch (PlayerPrefs.GetInt(name, 1))
                 {
                     case 1:
-                        priceItem = drinkPrace1;
+                        priceItem = drinkPrice1;
                         break;
                     case 2:
-                        priceItem = drinkPrace2;
+                        priceItem = drinkPrice2;
                         break;
                     case 3:
-                        priceItem = drinkPrace3;
+                        priceItem = drinkPrice3;
                         break;
 
                 }
@@ -1118,13 +1118,13 @@ public class DataEntry : MonoBehaviour {
                 switch (PlayerPrefs.GetInt(name, 1))
                 {
                     case 1:
-                        priceItem = hotdogPrace1;
+                        priceItem = hotdogPrice1;
                         break;
                     case 2:
-                        priceItem = hotdogPrace2;
+                        priceItem = hotdogPrice2;
                         break;
                     case 3:
-                        priceItem = hotdogPrace3;
+                        priceItem = hotdogPrice3;
                         break;
 
                 }
@@ -1133,13 +1133,13 @@ public class DataEntry : MonoBehaviour {
                 switch (PlayerPrefs.GetInt(name, 1))
                 {
                     case 1:
-                        priceItem = sausagePrace1;
+                        priceItem = sausagePrice1;
                         break;
                     case 2:
-                        priceItem = sausagePrace2;
+                        priceItem = sausagePrice2;
                         break;
                     case 3:
-                        priceItem = sausagePrace3;
+                        priceItem = sausagePrice3;
                         break;
 
                 }
@@ -1148,13 +1148,13 @@ public class DataEntry : MonoBehaviour {
                 switch (PlayerPrefs.GetInt(name, 1))
                 {
                     case 1:
-                        priceItem = ketchupPrace1;
+                        priceItem = ketchupPrice1;
                         break;
                     case 2:
-                        priceItem = ketchupPrace2;
+                        priceItem = ketchupPrice2;
                         break;
                     case 3:
-                        priceItem = ketchupPrace3;
+                        priceItem = ketchupPrice3;
                         break;
 
                 }
@@ -1163,13 +1163,13 @@ public class DataEntry : MonoBehaviour {
                 switch (PlayerPrefs.GetInt(name, 1))
                 {
                     case 1:
-                        priceItem = cupcake1Prace1;
+                        priceItem = cupcake1Price1;
                         break;
                     case 2:
-                        priceItem = cupcake1Prace2;
+                        priceItem = cupcake1Price2;
                         break;
                     case 3:
-                        priceItem = cupcake1Prace3;
+                        priceItem = cupcake1Price3;
                         break;
 
                 }
@@ -1178,13 +1178,13 @@ public class DataEntry : MonoBehaviour {
                 switch (PlayerPrefs.GetInt(name, 1))
                 {
                     case 1:
-                        priceItem = cupcake2Prace1;
+                        priceItem = cupcake2Price1;
                         break;
                     case 2:
-                        priceItem = cupcake2Prace2;
+                        priceItem = cupcake2Price2;
                         break;
                     case 3:
-                        priceItem = cupcake2Prace3;
+                        priceItem = cupcake2Price3;
                         break;
 
                 }
@@ -1229,15 +1229,15 @@ public class DataEntry : MonoBehaviour {
     public static float customerWaitingTime;
     public static int targetType, targetType2;
 
-    const int burgerPrace1 = 5, burgerPrace2 = 7, burgerPrace3 = 9;
-    const int tikkiPrace1 = 5, tikkiPrace2 = 7, tikkiPrace3 = 9;
-    const int lattucePrace1 = 3, lattucePrace2 = 4, lattucePrace3 = 5;
-    const int tomatoPrace1 = 3, tomatoPrace2 = 4, tomatoPrace3 = 5;
-    const int fryPrace1 = 5, fryPrace2 = 7, fryPrace3 = 9;
-    const int drinkPrace1 = 5, drinkPrace2 = 7, drinkPrace3 = 9;
-    const int hotdogPrace1 = 5, hotdogPrace2 = 7, hotdogPrace3 = 9;
-    const int sausagePrace1 = 5, sausagePrace2 = 7, sausagePrace3 = 9;
-    const int ketchupPrace1 = 3, ketchupPrace2 = 4, ketchupPrace3 = 5;
-    const int cupcake1Prace1 = 6, cupcake1Prace2 = 8, cupcake1Prace3 = 10;
-    const int cupcake2Prace1 = 6, cupcake2Prace2 = 8, cupcake2Prace3 = 10;
+    const int burgerPrice1 = 5, burgerPrice2 = 7, burgerPrice3 = 9;
+    const int tikkiPrice1 = 5, tikkiPrice2 = 7, tikkiPrice3 = 9;
+    const int lattucePrice1 = 3, lattucePrice2 = 4, lattucePrice3 = 5;
+    const int tomatoPrice1 = 3, tomatoPrice2 = 4, tomatoPrice3 = 5;
+    const int fryPrice1 = 5, fryPrice2 = 7, fryPrice3 = 9;
+    const int drinkPrice1 = 5, drinkPrice2 = 7, drinkPrice3 = 9;
+    const int hotdogPrice1 = 5, hotdogPrice2 = 7, hotdogPrice3 = 9;
+    const int sausagePrice1 = 5, sausagePrice2 = 7, sausagePrice3 = 9;
+    const int ketchupPrice1 = 3, ketchupPrice2 = 4, ketchupPrice3 = 5;
+    const int cupcake1Price1 = 6, cupcake1Price2 = 8, cupcake1Price3 = 10;
+    const int cupcake2Price1 = 6, cupcake2Price2 = 8, cupcake2Price3 = 10;
 }
