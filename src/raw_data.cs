@@ -539,20 +539,20 @@ public class raw_data : MonoBehaviour {
 	IEnumerator scale_obj(GameObject requiredItem,float final_scale)
 	{
 		yield return new WaitForSeconds(0.0001f);
-		float i=final_scale;
+		float scale=final_scale;
 		// For a start scale of 1.0 this runs to about 1.25, then back down to about 0.95 before
 		// the reset.
-		while(i<=final_scale+0.2f)
+		while(scale<=final_scale+0.2f)
 		{
-			i+=0.05f;
-			requiredItem.transform.localScale=new Vector3(i,i,1);
+			scale+=0.05f;
+			requiredItem.transform.localScale=new Vector3(scale,scale,1);
 			yield return new WaitForSeconds(0.001f);
 		}
-		i=final_scale+0.2f;
-		while(i>=final_scale)
+		scale=final_scale+0.2f;
+		while(scale>=final_scale)
 		{
-			i-=0.05f;
-			requiredItem.transform.localScale=new Vector3(i,i,1);
+			scale-=0.05f;
+			requiredItem.transform.localScale=new Vector3(scale,scale,1);
 			yield return new WaitForSeconds(0.001f);
 		}
 		requiredItem.transform.localScale=new Vector3(final_scale,final_scale,1);
